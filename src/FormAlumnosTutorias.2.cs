@@ -9,7 +9,6 @@ using System.Windows.Forms;
 using System.Collections;
 using Microsoft.Reporting.WinForms;
 using MandarGridAExcel;
-using Otsed;
 
 
 namespace Alumnos_Tutorias
@@ -314,6 +313,11 @@ namespace Alumnos_Tutorias
             linea += "Faltantes:" + div + Faltantes.ToString() + finDIV;
             linea += "Por Carrera:" + div + carrerasxcuenta;
             return linea;
+        }
+        struct SumasXcarrera
+        {
+            public string clave_carrera;
+            public int suma;
         }
         private void sumasXcarrera(ref ArrayList sumas_x_carrera, string clave_carrera)
         {
@@ -630,10 +634,6 @@ namespace Alumnos_Tutorias
                         if (exItem.Foto != imagen_compartida)
                             exItem.Foto.Dispose();
             }
-        }
-        private static string escapaTextoSql(string valor)
-        {
-            return valor == null ? null : valor.Replace("'", "''");
         }
         #endregion Eventos
     }

@@ -288,6 +288,15 @@ namespace Alumnos_Tutorias
         {
             return (valor ?? "").Replace("'", "''");
         }
+        void consultaDatos(ref DataTable tabla, string sql, params SqlParameter[] parametros)
+        {
+            using (SqlConnection conexion = new SqlConnection(CADENA_CONEXION))
+            using (SqlDataAdapter adaptador = new SqlDataAdapter(sql, conexion))
+            {
+                adaptador.SelectCommand.Parameters.AddRange(parametros);
+                adaptador.Fill(tabla);
+            }
+        }
 
         /// <summary>
         /// Changes liberar_alumno only when the survey period equals the current school cycle plus

@@ -405,7 +405,7 @@ namespace Alumnos_Tutorias
           string insercion =
             " UPDATE dbo.Alumnos SET Verifica_tutoria = " + status + " WHERE  (clave_unica = " + clave_unica + ");" +
             "  INSERT INTO AlumnosTutoriaEstatus(clave_unica, clave_ciclo_escolar, periodo, clave_estatus_tutoria, clave_carrera, clave_plan_estudios, generacion, Clave_area_especializacion) " +
-            " VALUES(" + clave_unica + ", '" + CLAVE_CICLO_ESCOLAR + "', '" + PERIODO + "', " + status + ", '" + carrera + "', " + plan_estudios + ", " + generacion + ", 0) ";
+            " VALUES(" + clave_unica + ", '" + CLAVE_CICLO_ESCOLAR + "', '" + PERIODO + "', " + status + ", '" + carrera + "', " + plan_estudios + ", " + generacion + ", " + clave_area_especializacion + ") ";
           DataTable resultados = new DataTable();
           consultaDatos(ref resultados, insercion);
         }

@@ -129,6 +129,50 @@ namespace Alumnos_Tutorias
 
 
 
+        /// <summary>
+        /// Credits each interview that FormLiberarEntrevistaAutomaticamente released for the period,
+        /// once its dates have begun, to the active students of the active generations who lack it:
+        /// a type-2 interview row, as the group attendance writes it, and the status row.
+        /// </summary>
+        private void VerificacionParaExentarEntrevistas()
+        {
+            VERIFICACION_EXENTAR_ENTREVISTAS = new DataTable();
+            consultaDatos(ref VERIFICACION_EXENTAR_ENTREVISTAS,
+                " SELECT TOP (1) generacion_inicial, generacion_final, entrevistas_liberadas FROM dbo.AlumnosTutoria_Verificacion " +
+                " WHERE clave_ciclo_escolar = @ciclo AND periodo = @periodo ORDER BY id DESC ",
+                new SqlParameter("@ciclo", CLAVE_CICLO_ESCOLAR), new SqlParameter("@periodo", PERIODO));
+            if (VERIFICACION_EXENTAR_ENTREVISTAS.Rows.Count == 0) return;
+
+            DataRow verificacion = VERIFICACION_EXENTAR_ENTREVISTAS.Rows[0];
+            obtenNumEntrevistasHastaAhora();
+            foreach (string n_entrevista in verificacion["entrevistas_liberadas"].ToString().Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries))
+            {
+                // Only the interviews whose dates have begun are credited.
+                if (Convert.ToInt32(n_entrevista) > NUM_ENTREVISTAS_HASTA_AHORA) continue;
+
+                DataTable alumnos = new DataTable();
+                consultaDatos(ref alumnos,
+                    " SELECT DISTINCT dbo.Alumnos.clave_unica, dbo.Alumnos.tutor_academico FROM dbo.Alumnos INNER JOIN dbo.AlumnosCarreras ON dbo.Alumnos.clave_unica = dbo.AlumnosCarreras.clave_unica " +
+                    " WHERE (dbo.AlumnosCarreras.activo = 1) AND (dbo.AlumnosCarreras.clave_estatus IN (" + ESTATUS_DE_ALUMNOS_INSCRITOS + ")) AND (dbo.Alumnos.tutor_academico IS NOT NULL) " +
+                    " AND (dbo.AlumnosCarreras.generacion BETWEEN @inicial AND @final) " +
+                    " AND NOT EXISTS (SELECT clave_unica FROM dbo.AlumnosTutoria WHERE dbo.AlumnosTutoria.clave_unica = dbo.Alumnos.clave_unica AND clave_ciclo_escolar = @ciclo AND periodo = @periodo AND numero_entrevista = @numero) ",
+                    new SqlParameter("@inicial", verificacion["generacion_inicial"]), new SqlParameter("@final", verificacion["generacion_final"]),
+                    new SqlParameter("@ciclo", CLAVE_CICLO_ESCOLAR), new SqlParameter("@periodo", PERIODO), new SqlParameter("@numero", Convert.ToInt32(n_entrevista)));
+
+                foreach (DataRow alumno in alumnos.Rows)
+                {
+                    DataTable insercion = new DataTable();
+                    consultaDatos(ref insercion,
+                        " INSERT INTO AlumnosTutoria (clave_unica, numero_entrevista, clave_ciclo_escolar, periodo, clave_tutor, fecha_realizacion, InduccionAdaptacion, RendimientoAcademico, PsicologicoEmocional, SocialAfectivo, NecesidadAtencionTutorial, ReporteMaterias, Compromisos, ConclusionesRecomenaciones, AcuerdosParaMejorar, InformeDeAvances, clave_tipo_apoyo, otro_tipo_apoyo, tipo_entrevista, tipo_evento) " +
+                        " VALUES (@clave_unica, @numero, @ciclo, @periodo, @tutor, GETDATE(), @texto, '', '', '', @texto, '', '', @texto, '', '', 0, '', 2, 0) ",
+                        new SqlParameter("@clave_unica", alumno["clave_unica"]), new SqlParameter("@numero", Convert.ToInt32(n_entrevista)),
+                        new SqlParameter("@ciclo", CLAVE_CICLO_ESCOLAR), new SqlParameter("@periodo", PERIODO), new SqlParameter("@tutor", alumno["tutor_academico"]),
+                        new SqlParameter("@texto", "Entrevista liberada automáticamente por el Departamento de Tutorias"));
+                    insertaEstatusAlumno(alumno["clave_unica"].ToString());
+                }
+            }
+        }
+
         private void buttonAgregarTutor_Click(object sender, EventArgs e)
         {
             // "-1" means no tutor is preselected in FormSupervisorTutor.

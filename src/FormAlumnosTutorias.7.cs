@@ -3,109 +3,15 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Web;
+using System.Linq;
+using System.Data.SqlClient;
+using Microsoft.Reporting.WinForms;
 using MandarGridAExcel;
 
 namespace Alumnos_Tutorias
 {
     public partial class FormAlumnosTutorias : Form
     {
-        private DateTime FECHA_ACTUAL;
-
-        private exListBox exListBoxAlumnos;
-        private System.Windows.Forms.TabControl tabControlTutorias;
-        private System.Windows.Forms.TextBox textBoxTitulo;
-
-
-        private System.Windows.Forms.Panel panelEncabezado;
-        private System.Windows.Forms.Panel panelOpciones;
-
-        private System.Windows.Forms.RadioButton radioButtonNoLiberado;
-        private System.Windows.Forms.RadioButton radioButtonLiberado;
-        private System.Windows.Forms.RadioButton radioButtonNoCumple;
-        private System.Windows.Forms.RadioButton radioButtonCumple;
-        private System.Windows.Forms.Button buttonGenararListado;
-
-        private escolarDataSet escolarDataSet;
-
-        private System.Windows.Forms.Button buttonRegresarDesdeCanalizaciones;
-
-        private System.Windows.Forms.PictureBox pictureBoxEsperaCanalizacion;
-        private System.Windows.Forms.Timer timerReporteCanalizacion;
-        private System.Windows.Forms.RadioButton radioButtonCanalizados;
-
-
-
-        private System.Windows.Forms.Button buttonEnviarAExcel;
-
-        private System.Windows.Forms.DataGridView dataGridViewListado;
-
-        private System.Windows.Forms.PictureBox pictureBoxEsperaListado;
-
-
-        private System.Windows.Forms.Label label2;
-
-        private System.Windows.Forms.TextBox textBoxPeriodo;
-        private System.Windows.Forms.TextBox textBoxPeriodoSelec;
-
-        private System.Windows.Forms.Panel panelEspera;
-        private System.Windows.Forms.Timer timerOcultaMsgEspera;
-
-        private System.Windows.Forms.RadioButton radioButtonAlumnos;
-
-        private Panel panelCapturaEntrevistas;
-        private Button buttonImprimirListaAsistencia;
-        private LinkLabel linkLabelEntrevistaNumero;
-
-        private Microsoft.Reporting.WinForms.ReportViewer reportViewerFirmas;
-
-        private Alumnos_Tutorias.escolarDataSetTableAdapters.ReporteListaDeFirmasTableAdapter ReporteListaDeFirmasTableAdapter;
-        private Panel panelReporteFirmas;
-        private Timer timerImprimirReporteFirmas;
-        private Label labelDobleClick;
-        private TextBox textBoxRespuestaCanalizacion;
-        private Label labelRespCana;
-        private ComboBox comboBoxRespXEntrevista;
-
-        private TextBox textBoxEntrevistaRevisada;
-        private Label labelEntrevistaRevisada;
-        private ComboBox comboBoxEntrevistaRevisada;
-        private Microsoft.Reporting.WinForms.ReportViewer reportViewerCanalizacion;
-        private DataGridViewTextBoxColumn Num;
-        private DataGridViewTextBoxColumn ClaveUnica;
-        private DataGridViewTextBoxColumn Nombre;
-        private DataGridViewTextBoxColumn Generacion;
-        private DataGridViewTextBoxColumn rpe_tutor;
-        private DataGridViewTextBoxColumn clave_carrera;
-
-        private Timer timerRellenaFaltas;
-        private Panel panelRellenarFaltas;
-        private Label labelRellenarM;
-        private Label labelRellenarN;
-        private TextBox textBoxRellenarConFaltas;
-        private Panel panelRellenarConFaltas;
-        private Button buttonRellenarConFaltas;
-
-        private string CADENA_CONEXION;
-        private string GRUPO;
-        private string GRUPO_REAL;
-        private string USUARIO;
-        private string CLAVE_CICLO_ESCOLAR;
-        private string PERIODO;
-        private int NUMERO_DE_ENTREVISTAS_AL_SEMESTRE;
-        private DateTime[,] FECHAS_ENTREVISTAS_PROGRAMADAS;
-        private string[] DESCRIPCION_ENTREVISTAS_PROGRAMADAS;
-        private string PUEDE_RESPONDER_CANALIZACIONES;
-        private bool REVISA_CANA_DESDE_LISTADO;
-        private string RESPUESTAS_VACIAS;
-        private Panel panelFiltros;
-        private string ALUMNOS_PARA_RELLENER_CON_FALTAS;
-        private string ALUMNOS_PARA_RELLENER_CON_FALTAS_PREGUNTAR;
-        private string CLAVES_PARA_RELLENAR_CON_FALTAS_PREGUNTAR;
-        private DataTable ALUMNOS_CON_ENTREVISTA_PARA_RELLENAR_CON_FALTAS_PREGUNTAR;
-        private int N_ENTREVISTA_PARA_RELLENAR_CON_FALTAS_PREGUNTAR;
-        private string DIAS_DE_TOLERANCIA_ANTES_DE_RELLENAR_CON_FALTAS;
-        private string RELLENANDO_FALTAS_PREGUNTAR;
-        private string GENERACIONES_ACTIVAS;
 
         private void timerImprimirReporteFirmas_Tick(object sender, EventArgs e)
         {
@@ -668,6 +574,74 @@ namespace Alumnos_Tutorias
             cargaReporte(noDeReporte, claveUnicaAlumno, clave_plan_estudios, periodo_ingreso_bachillerato, clave_periodo_ingreso_bachillerato, clave_carrera_ingreso_bachillerato);
 
             pictureBoxEsperaCanalizacion.Visible = false;
+        }
+
+        /// <summary>
+        /// The student's study plan and entry data (career and generation of entry), for the report.
+        /// </summary>
+        private void obtenDatosAlumnoParaReporte(string clave_unica, ref string clave_plan_estudios, ref string clave_periodo_ingreso_bachillerato, ref string clave_carrera_ingreso_bachillerato, ref string periodo_ingreso_bachillerato)
+        {
+            DataTable datos = new DataTable();
+            consultaDatos(ref datos,
+                " SELECT TOP (1) clave_plan_estudios, clave_carrera, generacion FROM dbo.AlumnosCarreras WHERE clave_unica = @clave_unica ORDER BY activo DESC ",
+                new SqlParameter("@clave_unica", Convert.ToInt32(clave_unica)));
+            if (datos.Rows.Count == 0) return;
+
+            clave_plan_estudios = datos.Rows[0]["clave_plan_estudios"].ToString();
+            clave_carrera_ingreso_bachillerato = datos.Rows[0]["clave_carrera"].ToString();
+            // The generation is the year of entry, at the start of that year's cycle (S1).
+            int generacion = Convert.ToInt32(datos.Rows[0]["generacion"]);
+            clave_periodo_ingreso_bachillerato = generacion.ToString() + "-" + (generacion + 1).ToString();
+            periodo_ingreso_bachillerato = obtenDescPeriodo(clave_periodo_ingreso_bachillerato, "S1");
+        }
+
+        /// <summary>
+        /// 1: the referral report with the psychological data, for psychology and for whoever answers
+        /// every psychology referral; 2: the report without them.
+        /// </summary>
+        private int defineReporte()
+        {
+            if (!ACCESO_RESTRINGIDO_A_DATOS_PSICOLOGICOS || GRUPO == "PSICOLOGIA" || PUEDE_RESPONDER_CANALIZACIONES == "3") return 1;
+            return 2;
+        }
+
+        private void cargaReporte(int noDeReporte, string clave_unica, string clave_plan_estudios, string periodo_ingreso_bachillerato, string clave_periodo_ingreso_bachillerato, string clave_carrera_ingreso_bachillerato)
+        {
+            DataTable canalizaciones = escolarDataSet.ReporteTutoriasCanalizaciones;
+            reporteTutoriasCanalizacionesTableAdapter.Fill(canalizaciones, clave_unica, CLAVE_CICLO_ESCOLAR, PERIODO);
+
+            reporteMotivoCanalizacion = reporteRespuestaCanalizacion = reporteTipoApoyoSolicitado = reporteFechaAplicacion = "";
+            foreach (DataRow canalizacion in canalizaciones.Rows)
+            {
+                // The restricted report keeps the referrals other than the academic ones (1) without their text.
+                if (noDeReporte == 2 && canalizacion["clave_tipo_apoyo"].ToString() != "1")
+                    canalizacion["motivo_canalizacion"] = canalizacion["respuesta_canalizacion"] = "[Restringido]";
+                string entrevista = canalizacion["numero_entrevista"].ToString() + "° entrevista: ";
+                reporteMotivoCanalizacion += entrevista + canalizacion["motivo_canalizacion"] + "\r\n";
+                reporteRespuestaCanalizacion += entrevista + canalizacion["respuesta_canalizacion"] + "\r\n";
+                reporteTipoApoyoSolicitado += entrevista + canalizacion["descripcion_apoyo"] + " " + canalizacion["otro_tipo_apoyo"] + "\r\n";
+                reporteFechaAplicacion += entrevista + (canalizacion["fecha_canalizacion"] is DateTime ? ((DateTime)canalizacion["fecha_canalizacion"]).ToString("dd/MM/yyyy") : "") + "\r\n";
+            }
+
+            DataTable materias = new DataTable();
+            consultaDatos(ref materias,
+                " SELECT dbo.Materias.nombre FROM dbo.AlumnosInscripciones INNER JOIN dbo.Materias ON dbo.AlumnosInscripciones.clave_materia = dbo.Materias.clave_materia " +
+                " WHERE dbo.AlumnosInscripciones.clave_unica = @clave_unica AND dbo.AlumnosInscripciones.clave_ciclo_escolar = @ciclo AND dbo.AlumnosInscripciones.periodo = @periodo AND dbo.AlumnosInscripciones.id_edo_inscripcion = 1 ORDER BY dbo.Materias.nombre ",
+                new SqlParameter("@clave_unica", Convert.ToInt32(clave_unica)), new SqlParameter("@ciclo", CLAVE_CICLO_ESCOLAR), new SqlParameter("@periodo", PERIODO));
+            reporteMaterias = string.Join(", ", materias.Rows.Cast<DataRow>().Select(m => m["nombre"].ToString()));
+
+            reportViewerCanalizacion.LocalReport.ReportEmbeddedResource = noDeReporte == 1 ? "Alumnos_Tutorias.ReporteTutoriasCanalizaciones.rdlc" : "Alumnos_Tutorias.ReporteTutoriasCanalizacionesRestringido.rdlc";
+            reportViewerCanalizacion.LocalReport.SetParameters(new ReportParameter[] {
+                new ReportParameter("Periodo", textBoxPeriodo.Text),
+                new ReportParameter("PlanEstudios", clave_plan_estudios),
+                new ReportParameter("CarreraIngreso", clave_carrera_ingreso_bachillerato),
+                new ReportParameter("PeriodoIngreso", periodo_ingreso_bachillerato + " (" + clave_periodo_ingreso_bachillerato + ")"),
+                new ReportParameter("Materias", reporteMaterias),
+                new ReportParameter("TipoApoyoSolicitado", reporteTipoApoyoSolicitado),
+                new ReportParameter("FechaCanalizacion", reporteFechaAplicacion),
+                new ReportParameter("MotivoCanalizacion", reporteMotivoCanalizacion),
+                new ReportParameter("RespuestaCanalizacion", reporteRespuestaCanalizacion) });
+            reportViewerCanalizacion.RefreshReport();
         }
 
         private void pictureBoxEsperaCanalizacion_VisibleChanged(object sender, EventArgs e)

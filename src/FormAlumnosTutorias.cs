@@ -1,14 +1,11 @@
 using System;
 using System.Windows.Forms;
 using System.Data.SqlClient;
-using exControlesUsuario;
 using System.Data;
 using System.Data.Sql;
 using Microsoft.Reporting.WinForms;
 using BuscaAlumnoADetalle;
-using BuscaProf = BuscaProfesores.BuscaProfesores;
 using System.Drawing;
-using AlumnoSelectInfo = BuscaAlumnoADetalle.FormBuscaAlumno.AlumnoSelectInfo;
 
 
 namespace Alumnos_Tutorias
@@ -356,6 +353,11 @@ namespace Alumnos_Tutorias
 
             obtenCatalogosBasicos(ref CARRERAS, ref ESTATUS);
 
+            // The survey in force is the newest one; revisaEncuesta compares it with the period shown.
+            DataTable encuesta = new DataTable();
+            consultaDatos(ref encuesta, " SELECT TOP (1) clave_ciclo_escolar + periodo AS encuesta_periodo FROM dbo.AlumnosTutoriasEncuesta ORDER BY id_encuesta DESC ");
+            if (encuesta.Rows.Count > 0) ENCUESTA_PERIODO = encuesta.Rows[0]["encuesta_periodo"].ToString();
+
             panelReporteFirmas.Location = new System.Drawing.Point(26, 172);
             panelReporteFirmas.Size = new System.Drawing.Size(1021, 659);
 
@@ -653,6 +655,56 @@ namespace Alumnos_Tutorias
                 else this.timerOcultaMsgEspera.Start();
             }
             else this.timerOcultaMsgEspera.Start();
+        }
+        private void comboBoxSupervisor_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            this.textBoxSupervisor.Text = this.comboBoxSupervisor.Text;
+
+            if (this.tabControlTutorias.SelectedIndex == 0)
+                this.comboBoxSuper.SelectedIndex = this.comboBoxSupervisor.SelectedIndex;
+
+            if (this.HACER_CAMBIO_AUTOMATICOS) this.timerCargaProfesoresDesdeSupervisor.Start();
+        }
+
+        private void exListBoxProfesores_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            this.timerCargaAlumnos_DesdeCambioProfesor.Start();
+        }
+
+        private void timerCargaAlumnos_DesdeCambioProfesor_Tick(object sender, EventArgs e)
+        {
+            this.timerCargaAlumnos_DesdeCambioProfesor.Stop();
+
+            inicia_CargaAlumnos();
+        }
+
+        private void timerCargaAlumnos_DesdeCambioTipo_Tick(object sender, EventArgs e)
+        {
+            this.timerCargaAlumnos_DesdeCambioTipo.Stop();
+
+            inicia_CargaAlumnos();
+        }
+
+        /// <summary>
+        /// CARGANDO_ALUMNOS keeps both timers from starting a second load of students, as
+        /// CARGANDO_PROFESORES does for the tutors; timerTerminaCargaAlumnos clears it.
+        /// </summary>
+        void inicia_CargaAlumnos()
+        {
+            if (!this.CARGANDO_ALUMNOS && this.exListBoxProfesores.SelectedItem != null)
+            {
+                this.CARGANDO_ALUMNOS = true;
+                var exItem = (exListBoxItem)this.exListBoxProfesores.SelectedItem;
+                cargaAlumnos(exItem.Id.ToString(), CLAVE_CICLO_ESCOLAR, PERIODO, CARRERAS, NUMERO_DE_ENTREVISTAS_AL_SEMESTRE,
+                    exItem.claves_alumnos_x_profesor_todos, exItem.claves_alumnos_x_profesor_registrados, exItem.claves_alumnos_x_profesor_no_registrados);
+                this.timerTerminaCargaAlumnos.Start();
+            }
+        }
+
+        private void timerTerminaCargaAlumnos_Tick(object sender, EventArgs e)
+        {
+            this.timerTerminaCargaAlumnos.Stop();
+            this.CARGANDO_ALUMNOS = false;
         }
         private void timerOcultaMsgEspera_Tick(object sender, EventArgs e)
         {

@@ -1,0 +1,157 @@
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.ExceptionServices;
+using System.Threading;
+using System.Windows.Forms;
+using Alumnos_Tutorias;
+
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Alumnos_Tutorias.Tests
+{
+    /// <summary>
+    /// Runs every test body on one UI thread, opens the program's forms as Program does, answers
+    /// its modal dialogs and message boxes, and reloads the stand-in database.
+    /// </summary>
+    static class Ui
+    {
+        public static readonly string Cadena = Environment.GetEnvironmentVariable("ALUMNOS_TUTORIAS_DB")
+            ?? "Data Source=127.0.0.1,14330;Initial Catalog=escolar;User ID=sa;Password=sa;";
+
+        static readonly BlockingCollection<Action> cola = new BlockingCollection<Action>();
+
+        static Ui()
+        {
+            Thread hilo = new Thread(() => { foreach (Action a in cola.GetConsumingEnumerable()) a(); });
+            hilo.IsBackground = true;
+            hilo.SetApartmentState(ApartmentState.STA);
+            hilo.Start();
+        }
+
+        public static void Run(Action prueba)
+        {
+            Exception error = null;
+            using (ManualResetEvent listo = new ManualResetEvent(false))
+            {
+                cola.Add(() =>
+                {
+                    try { prueba(); }
+                    catch (Exception e) { error = e; }
+                    finally
+                    {
+                        foreach (Form f in Application.OpenForms.Cast<Form>().ToList()) f.Dispose();
+                        listo.Set();
+                    }
+                });
+                listo.WaitOne();
+            }
+            if (error != null) ExceptionDispatchInfo.Capture(error).Throw();
+        }
+
+        /// <summary>Reloads the schema and the demo data, for the tests that write.</summary>
+        public static void RecargaBase()
+        {
+            string script = Path.Combine(Raiz(), "stubs", "start-db.sh");
+            Process p = Process.Start(new ProcessStartInfo("bash", "\"" + script + "\"") { UseShellExecute = false, RedirectStandardOutput = true });
+            p.StandardOutput.ReadToEnd();
+            p.WaitForExit();
+            if (p.ExitCode != 0) throw new Exception("start-db.sh failed");
+        }
+
+        static string Raiz()
+        {
+            string d = AppDomain.CurrentDomain.BaseDirectory;
+            while (!File.Exists(Path.Combine(d, "Alumnos_Tutorias.csproj"))) d = Path.GetDirectoryName(d.TrimEnd('/'));
+            return d;
+        }
+
+        /// <summary>Opens the main window as Program.Main does and waits for its load chain.</summary>
+        public static FormAlumnosTutorias Abre(string grupo, string usuario, string grupo_real = null)
+        {
+            FormAlumnosTutorias f = grupo_real == null ? new FormAlumnosTutorias(Cadena, grupo, usuario) : new FormAlumnosTutorias(Cadena, grupo, usuario, grupo_real);
+            f.Show();
+            Espera(() => f.IsDisposed || !Campo<Panel>(f, "panelEspera").Visible);
+            return f;
+        }
+
+        /// <summary>Pumps the UI thread's messages until the condition holds.</summary>
+        public static void Espera(Func<bool> condicion, int segundos = 30)
+        {
+            Stopwatch reloj = Stopwatch.StartNew();
+            while (!condicion())
+            {
+                if (reloj.Elapsed.TotalSeconds > segundos) throw new TimeoutException("La condición no se cumplió");
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+            Application.DoEvents();
+        }
+
+        /// <summary>Lets the pending timers run.</summary>
+        public static void Pausa(int ms = 600)
+        {
+            Stopwatch reloj = Stopwatch.StartNew();
+            while (reloj.ElapsedMilliseconds < ms) { Application.DoEvents(); Thread.Sleep(20); }
+        }
+
+        public static T Campo<T>(object o, string nombre)
+        {
+            return (T)o.GetType().GetField(nombre, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
+        }
+
+        public static object Llama(object o, string metodo, params object[] argumentos)
+        {
+            try
+            {
+                return o.GetType().GetMethod(metodo, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(o, argumentos);
+            }
+            catch (TargetInvocationException e)
+            {
+                ExceptionDispatchInfo.Capture(e.InnerException).Throw();
+                throw;
+            }
+        }
+
+        /// <summary>Text of a message box (Mono keeps it in a private field) or a form's caption.</summary>
+        public static string Texto(Form f)
+        {
+            FieldInfo campo = f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+            return campo != null ? (string)campo.GetValue(f) : f.Text;
+        }
+
+        /// <summary>
+        /// Runs the action that opens modal windows, answering each new one with the next responder;
+        /// returns the texts of the windows answered.
+        /// </summary>
+        public static List<string> Responde(Action accion, params Action<Form>[] respuestas)
+        {
+            List<string> textos = new List<string>();
+            HashSet<Form> abiertas = new HashSet<Form>(Application.OpenForms.Cast<Form>());
+            int siguiente = 0;
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 150 };
+            timer.Tick += (s, e) =>
+            {
+                Form nueva = Application.OpenForms.Cast<Form>().FirstOrDefault(f => !abiertas.Contains(f) && f.Visible);
+                if (nueva == null) return;
+                abiertas.Add(nueva);
+                textos.Add(Texto(nueva));
+                if (siguiente < respuestas.Length) respuestas[siguiente++](nueva);
+                else nueva.Close();
+            };
+            timer.Start();
+            try { accion(); }
+            finally { timer.Stop(); timer.Dispose(); }
+            return textos;
+        }
+
+        public static Action<Form> Con(DialogResult r)
+        {
+            return f => f.DialogResult = r;
+        }
+    }
+}
