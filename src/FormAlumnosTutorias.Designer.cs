@@ -203,7 +203,6 @@ namespace Alumnos_Tutorias
             this.panel6.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.pictureBoxEspera)).BeginInit();
             this.panelEncabezado.SuspendLayout();
-            this.panel9.SuspendLayout();
             this.tabControlTutorias.SuspendLayout();
             this.tabPage1.SuspendLayout();
             this.tabPage2.SuspendLayout();
@@ -218,7 +217,6 @@ namespace Alumnos_Tutorias
             this.panelProfesores.SuspendLayout();
             this.panel3.SuspendLayout();
             this.panelAdministrarProfesor.SuspendLayout();
-            this.panel10.SuspendLayout();
             this.panelMuestraAlumnos.SuspendLayout();
             this.panel2.SuspendLayout();
             this.panelSupervisor.SuspendLayout();
@@ -297,7 +295,7 @@ namespace Alumnos_Tutorias
             // label34
             // 
             this.label34.AutoSize = true;
-            this.label34.Location = new System.Drawing.Point(190, 40);
+            this.label34.Location = new System.Drawing.Point(190, 41);
             this.label34.Name = "label34";
             this.label34.Text = "de";
             // 
@@ -308,6 +306,7 @@ namespace Alumnos_Tutorias
             this.labelRellenarM.Name = "labelRellenarM";
             this.labelRellenarM.Size = new System.Drawing.Size(60, 20);
             this.labelRellenarM.Text = "0";
+            this.labelRellenarM.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             // 
             // panel7
             // 
@@ -376,14 +375,15 @@ namespace Alumnos_Tutorias
             // 
             // textBoxTitulo
             // 
+            this.textBoxTitulo.AutoSize = false;
             this.textBoxTitulo.BackColor = System.Drawing.Color.SlateGray;
             this.textBoxTitulo.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.textBoxTitulo.Font = new System.Drawing.Font("Arial", 15.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.textBoxTitulo.ForeColor = System.Drawing.Color.White;
-            this.textBoxTitulo.Location = new System.Drawing.Point(160, 6);
+            this.textBoxTitulo.Location = new System.Drawing.Point(160, 4);
             this.textBoxTitulo.Name = "textBoxTitulo";
             this.textBoxTitulo.ReadOnly = true;
-            this.textBoxTitulo.Size = new System.Drawing.Size(720, 25);
+            this.textBoxTitulo.Size = new System.Drawing.Size(720, 30);
             this.textBoxTitulo.TabIndex = 1;
             this.textBoxTitulo.Text = "LISTA DE TUTORES Y SUS ALUMNOS";
             this.textBoxTitulo.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
@@ -761,10 +761,10 @@ namespace Alumnos_Tutorias
             this.textBoxMuestraAlumnos.AutoSize = false;
             this.textBoxMuestraAlumnos.BackColor = System.Drawing.Color.White;
             this.textBoxMuestraAlumnos.BorderStyle = System.Windows.Forms.BorderStyle.None;
-            this.textBoxMuestraAlumnos.Location = new System.Drawing.Point(77, 6);
+            this.textBoxMuestraAlumnos.Location = new System.Drawing.Point(77, 7);
             this.textBoxMuestraAlumnos.Name = "textBoxMuestraAlumnos";
             this.textBoxMuestraAlumnos.ReadOnly = true;
-            this.textBoxMuestraAlumnos.Size = new System.Drawing.Size(184, 20);
+            this.textBoxMuestraAlumnos.Size = new System.Drawing.Size(184, 18);
             this.textBoxMuestraAlumnos.TabIndex = 0;
             this.textBoxMuestraAlumnos.Enter += new System.EventHandler(this.textBoxMuestraAlumnos_Enter);
             // 
@@ -804,10 +804,10 @@ namespace Alumnos_Tutorias
             this.textBoxPeriodo.AutoSize = false;
             this.textBoxPeriodo.BackColor = System.Drawing.Color.White;
             this.textBoxPeriodo.BorderStyle = System.Windows.Forms.BorderStyle.None;
-            this.textBoxPeriodo.Location = new System.Drawing.Point(97, 6);
+            this.textBoxPeriodo.Location = new System.Drawing.Point(97, 7);
             this.textBoxPeriodo.Name = "textBoxPeriodo";
             this.textBoxPeriodo.ReadOnly = true;
-            this.textBoxPeriodo.Size = new System.Drawing.Size(164, 20);
+            this.textBoxPeriodo.Size = new System.Drawing.Size(164, 18);
             this.textBoxPeriodo.TabIndex = 0;
             this.textBoxPeriodo.Enter += new System.EventHandler(this.textBoxPeriodo_Enter);
             // 
@@ -844,10 +844,10 @@ namespace Alumnos_Tutorias
             this.textBoxSupervisor.AutoSize = false;
             this.textBoxSupervisor.BackColor = System.Drawing.Color.White;
             this.textBoxSupervisor.BorderStyle = System.Windows.Forms.BorderStyle.None;
-            this.textBoxSupervisor.Location = new System.Drawing.Point(97, 6);
+            this.textBoxSupervisor.Location = new System.Drawing.Point(97, 7);
             this.textBoxSupervisor.Name = "textBoxSupervisor";
             this.textBoxSupervisor.ReadOnly = true;
-            this.textBoxSupervisor.Size = new System.Drawing.Size(459, 20);
+            this.textBoxSupervisor.Size = new System.Drawing.Size(459, 18);
             this.textBoxSupervisor.TabIndex = 0;
             this.textBoxSupervisor.Enter += new System.EventHandler(this.textBoxSupervisor_Enter);
             // 
@@ -1064,10 +1064,10 @@ namespace Alumnos_Tutorias
             // 
             this.labelDobleClick.Font = new System.Drawing.Font("Arial", 8.25F);
             this.labelDobleClick.ForeColor = System.Drawing.Color.DimGray;
-            this.labelDobleClick.Location = new System.Drawing.Point(385, 167);
+            this.labelDobleClick.Location = new System.Drawing.Point(435, 167);
             this.labelDobleClick.Name = "labelDobleClick";
-            this.labelDobleClick.Size = new System.Drawing.Size(300, 16);
-            this.labelDobleClick.Text = "Doble clic sobre el nombre para ir al alumno";
+            this.labelDobleClick.Size = new System.Drawing.Size(200, 16);
+            this.labelDobleClick.Text = "Doble clic en el nombre: ir al alumno";
             this.labelDobleClick.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             this.labelDobleClick.Visible = false;
             // 
@@ -1137,7 +1137,7 @@ namespace Alumnos_Tutorias
             this.panelCapturaEntrevistas.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.panelCapturaEntrevistas.Location = new System.Drawing.Point(26, 131);
             this.panelCapturaEntrevistas.Name = "panelCapturaEntrevistas";
-            this.panelCapturaEntrevistas.Size = new System.Drawing.Size(512, 50);
+            this.panelCapturaEntrevistas.Size = new System.Drawing.Size(500, 50);
             this.panelCapturaEntrevistas.Visible = false;
             this.panelCapturaEntrevistas.VisibleChanged += new System.EventHandler(this.panelCapturaEntrevistas_VisibleChanged);
             // 
@@ -1206,7 +1206,7 @@ namespace Alumnos_Tutorias
             this.panelNomenclaturaCanalizaciones.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.panelNomenclaturaCanalizaciones.Location = new System.Drawing.Point(26, 131);
             this.panelNomenclaturaCanalizaciones.Name = "panelNomenclaturaCanalizaciones";
-            this.panelNomenclaturaCanalizaciones.Size = new System.Drawing.Size(418, 50);
+            this.panelNomenclaturaCanalizaciones.Size = new System.Drawing.Size(405, 50);
             this.panelNomenclaturaCanalizaciones.Visible = false;
             // 
             // panel8
@@ -1219,9 +1219,9 @@ namespace Alumnos_Tutorias
             this.panel8.Controls.Add(this.label29);
             this.panel8.Controls.Add(this.label25);
             this.panel8.Controls.Add(this.label31);
-            this.panel8.Location = new System.Drawing.Point(104, 0);
+            this.panel8.Location = new System.Drawing.Point(100, 0);
             this.panel8.Name = "panel8";
-            this.panel8.Size = new System.Drawing.Size(312, 48);
+            this.panel8.Size = new System.Drawing.Size(303, 48);
             // 
             // label22
             // 
@@ -1243,7 +1243,7 @@ namespace Alumnos_Tutorias
             // 
             this.label23.BackColor = System.Drawing.Color.Yellow;
             this.label23.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-            this.label23.Location = new System.Drawing.Point(150, 8);
+            this.label23.Location = new System.Drawing.Point(146, 8);
             this.label23.Name = "label23";
             this.label23.Size = new System.Drawing.Size(14, 14);
             // 
@@ -1251,7 +1251,7 @@ namespace Alumnos_Tutorias
             // 
             this.label28.AutoSize = true;
             this.label28.Font = new System.Drawing.Font("Arial", 8.25F);
-            this.label28.Location = new System.Drawing.Point(168, 8);
+            this.label28.Location = new System.Drawing.Point(164, 8);
             this.label28.Name = "label28";
             this.label28.Text = "Pendientes de responder";
             // 
@@ -1275,7 +1275,7 @@ namespace Alumnos_Tutorias
             // 
             this.label25.BackColor = System.Drawing.Color.Salmon;
             this.label25.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-            this.label25.Location = new System.Drawing.Point(150, 28);
+            this.label25.Location = new System.Drawing.Point(146, 28);
             this.label25.Name = "label25";
             this.label25.Size = new System.Drawing.Size(14, 14);
             // 
@@ -1283,7 +1283,7 @@ namespace Alumnos_Tutorias
             // 
             this.label31.AutoSize = true;
             this.label31.Font = new System.Drawing.Font("Arial", 8.25F);
-            this.label31.Location = new System.Drawing.Point(168, 28);
+            this.label31.Location = new System.Drawing.Point(164, 28);
             this.label31.Name = "label31";
             this.label31.Text = "Respondidas en parte";
             // 
@@ -1292,7 +1292,7 @@ namespace Alumnos_Tutorias
             this.label27.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.label27.Location = new System.Drawing.Point(4, 4);
             this.label27.Name = "label27";
-            this.label27.Size = new System.Drawing.Size(98, 40);
+            this.label27.Size = new System.Drawing.Size(94, 40);
             this.label27.Text = "Estado de las canalizaciones:";
             // 
             // panelEntrevistaRevisada
@@ -1310,10 +1310,10 @@ namespace Alumnos_Tutorias
             this.textBoxEntrevistaRevisada.AutoSize = false;
             this.textBoxEntrevistaRevisada.BackColor = System.Drawing.Color.White;
             this.textBoxEntrevistaRevisada.BorderStyle = System.Windows.Forms.BorderStyle.None;
-            this.textBoxEntrevistaRevisada.Location = new System.Drawing.Point(216, 7);
+            this.textBoxEntrevistaRevisada.Location = new System.Drawing.Point(216, 8);
             this.textBoxEntrevistaRevisada.Name = "textBoxEntrevistaRevisada";
             this.textBoxEntrevistaRevisada.ReadOnly = true;
-            this.textBoxEntrevistaRevisada.Size = new System.Drawing.Size(179, 20);
+            this.textBoxEntrevistaRevisada.Size = new System.Drawing.Size(179, 18);
             this.textBoxEntrevistaRevisada.TabIndex = 0;
             this.textBoxEntrevistaRevisada.Enter += new System.EventHandler(this.textBoxEntrevistaRevisada_Enter);
             // 
@@ -1368,10 +1368,10 @@ namespace Alumnos_Tutorias
             this.textBoxSuper.AutoSize = false;
             this.textBoxSuper.BackColor = System.Drawing.Color.White;
             this.textBoxSuper.BorderStyle = System.Windows.Forms.BorderStyle.None;
-            this.textBoxSuper.Location = new System.Drawing.Point(86, 5);
+            this.textBoxSuper.Location = new System.Drawing.Point(86, 6);
             this.textBoxSuper.Name = "textBoxSuper";
             this.textBoxSuper.ReadOnly = true;
-            this.textBoxSuper.Size = new System.Drawing.Size(224, 20);
+            this.textBoxSuper.Size = new System.Drawing.Size(224, 18);
             this.textBoxSuper.TabIndex = 0;
             this.textBoxSuper.Enter += new System.EventHandler(this.textBoxSuper_Enter);
             // 
@@ -1398,10 +1398,10 @@ namespace Alumnos_Tutorias
             this.textBoxGenero.AutoSize = false;
             this.textBoxGenero.BackColor = System.Drawing.Color.White;
             this.textBoxGenero.BorderStyle = System.Windows.Forms.BorderStyle.None;
-            this.textBoxGenero.Location = new System.Drawing.Point(408, 9);
+            this.textBoxGenero.Location = new System.Drawing.Point(408, 10);
             this.textBoxGenero.Name = "textBoxGenero";
             this.textBoxGenero.ReadOnly = true;
-            this.textBoxGenero.Size = new System.Drawing.Size(91, 20);
+            this.textBoxGenero.Size = new System.Drawing.Size(91, 18);
             this.textBoxGenero.TabIndex = 0;
             this.textBoxGenero.Enter += new System.EventHandler(this.textBoxGenero_Enter);
             // 
@@ -1432,10 +1432,10 @@ namespace Alumnos_Tutorias
             this.textBoxTutor.AutoSize = false;
             this.textBoxTutor.BackColor = System.Drawing.Color.White;
             this.textBoxTutor.BorderStyle = System.Windows.Forms.BorderStyle.None;
-            this.textBoxTutor.Location = new System.Drawing.Point(88, 44);
+            this.textBoxTutor.Location = new System.Drawing.Point(88, 45);
             this.textBoxTutor.Name = "textBoxTutor";
             this.textBoxTutor.ReadOnly = true;
-            this.textBoxTutor.Size = new System.Drawing.Size(224, 20);
+            this.textBoxTutor.Size = new System.Drawing.Size(224, 18);
             this.textBoxTutor.TabIndex = 2;
             this.textBoxTutor.Enter += new System.EventHandler(this.textBoxTutor_Enter);
             // 
@@ -1462,10 +1462,10 @@ namespace Alumnos_Tutorias
             this.textBoxCarrera.AutoSize = false;
             this.textBoxCarrera.BackColor = System.Drawing.Color.White;
             this.textBoxCarrera.BorderStyle = System.Windows.Forms.BorderStyle.None;
-            this.textBoxCarrera.Location = new System.Drawing.Point(408, 44);
+            this.textBoxCarrera.Location = new System.Drawing.Point(408, 45);
             this.textBoxCarrera.Name = "textBoxCarrera";
             this.textBoxCarrera.ReadOnly = true;
-            this.textBoxCarrera.Size = new System.Drawing.Size(91, 20);
+            this.textBoxCarrera.Size = new System.Drawing.Size(91, 18);
             this.textBoxCarrera.TabIndex = 4;
             this.textBoxCarrera.Enter += new System.EventHandler(this.textBoxCarrera_Enter);
             // 
@@ -1730,10 +1730,10 @@ namespace Alumnos_Tutorias
             this.textBoxRespXEntrevista.AutoSize = false;
             this.textBoxRespXEntrevista.BackColor = System.Drawing.Color.White;
             this.textBoxRespXEntrevista.BorderStyle = System.Windows.Forms.BorderStyle.None;
-            this.textBoxRespXEntrevista.Location = new System.Drawing.Point(4, 5);
+            this.textBoxRespXEntrevista.Location = new System.Drawing.Point(4, 6);
             this.textBoxRespXEntrevista.Name = "textBoxRespXEntrevista";
             this.textBoxRespXEntrevista.ReadOnly = true;
-            this.textBoxRespXEntrevista.Size = new System.Drawing.Size(229, 20);
+            this.textBoxRespXEntrevista.Size = new System.Drawing.Size(229, 18);
             this.textBoxRespXEntrevista.TabIndex = 0;
             this.textBoxRespXEntrevista.Enter += new System.EventHandler(this.textBoxRespXEntrevista_Enter);
             // 
@@ -1899,7 +1899,6 @@ namespace Alumnos_Tutorias
             ((System.ComponentModel.ISupportInitialize)(this.pictureBoxEspera)).EndInit();
             this.panelEncabezado.ResumeLayout(false);
             this.panelEncabezado.PerformLayout();
-            this.panel9.ResumeLayout(false);
             this.tabControlTutorias.ResumeLayout(false);
             this.tabControlTutorias.PerformLayout();
             this.tabPage1.ResumeLayout(false);
@@ -1926,7 +1925,6 @@ namespace Alumnos_Tutorias
             this.panel3.PerformLayout();
             this.panelAdministrarProfesor.ResumeLayout(false);
             this.panelAdministrarProfesor.PerformLayout();
-            this.panel10.ResumeLayout(false);
             this.panelMuestraAlumnos.ResumeLayout(false);
             this.panelMuestraAlumnos.PerformLayout();
             this.panel2.ResumeLayout(false);

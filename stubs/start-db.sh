@@ -9,6 +9,7 @@ STUBS="$(cd "$(dirname "${BASH_SOURCE[0]}")" && pwd)"
 RAIZ="$(dirname "$STUBS")"
 PUERTO_PG=5499
 PUERTO=14330
+BASE="${ESCOLAR_DB:-escolar}"  # otra base del mismo clúster, p. ej. para pruebas que corren a la vez
 PG="Host=127.0.0.1;Port=$PUERTO_PG;Username=postgres"
 DLL="$STUBS/SqlServer/bin/Release/net10.0/SqlServer.dll"
 escucha() { (exec 3<>"/dev/tcp/127.0.0.1/$1") 2>/dev/null; }
@@ -21,17 +22,19 @@ if ! pg_lsclusters -h | grep -q '^15 *escolar '; then
 fi
 pg_ctlcluster 15 escolar status >/dev/null 2>&1 || pg_ctlcluster 15 escolar start
 until pg_isready -q -h 127.0.0.1 -p "$PUERTO_PG"; do sleep 0.2; done
-psql -h 127.0.0.1 -p "$PUERTO_PG" -U postgres -tAc "SELECT 1 FROM pg_database WHERE datname = 'escolar'" | grep -q 1 \
-    || createdb -h 127.0.0.1 -p "$PUERTO_PG" -U postgres -E UTF8 -T template0 escolar
+psql -h 127.0.0.1 -p "$PUERTO_PG" -U postgres -tAc "SELECT 1 FROM pg_database WHERE datname = '$BASE'" | grep -q 1 \
+    || createdb -h 127.0.0.1 -p "$PUERTO_PG" -U postgres -E UTF8 -T template0 "$BASE"
 
-# El stand-in, si no está escuchando ya.
+# El stand-in, si no está escuchando ya (se compila si falta o si hay que arrancarlo).
+if [ ! -f "$DLL" ] || ! escucha "$PUERTO"; then
+    salida="$(dotnet build "$STUBS/SqlServer/SqlServer.csproj" -c Release --nologo -v q -clp:ErrorsOnly)" || { echo "$salida" >&2; exit 1; }
+fi
 if ! escucha "$PUERTO"; then
-    dotnet build "$STUBS/SqlServer/SqlServer.csproj" -c Release --nologo -v q -clp:ErrorsOnly >/dev/null
     nohup dotnet "$DLL" "$PUERTO" "$PG" >"$STUBS/SqlServer/bin/sqlserver.log" 2>&1 &
     echo $! > "$STUBS/SqlServer/bin/sqlserver.pid"
     for _ in $(seq 100); do escucha "$PUERTO" && break; sleep 0.1; done
     escucha "$PUERTO" || { cat "$STUBS/SqlServer/bin/sqlserver.log" >&2; exit 1; }
 fi
 
-dotnet "$DLL" load "$PG;Database=escolar" "$RAIZ/db/escolar.sql" "$STUBS/db/demo.sql"
-echo "Data Source=127.0.0.1,$PUERTO;Initial Catalog=escolar;User ID=sa;Password=sa;"
+dotnet "$DLL" load "$PG;Database=$BASE" "$RAIZ/db/escolar.sql" "$STUBS/db/demo.sql"
+echo "Data Source=127.0.0.1,$PUERTO;Initial Catalog=$BASE;User ID=sa;Password=sa;"

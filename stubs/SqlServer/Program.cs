@@ -32,28 +32,29 @@ namespace SqlServerStandIn
         public static string CadenaPg(string cadena, string baseDatos) =>
             new NpgsqlConnectionStringBuilder(cadena) { Database = baseDatos ?? new NpgsqlConnectionStringBuilder(cadena).Database, SearchPath = "dbo,public" }.ConnectionString;
 
-        /// <summary>Borra y rehace el esquema dbo, y ejecuta cada archivo, lote por lote (separados por GO), traducido.</summary>
+        /// <summary>
+        /// En una sola transacción (así otra carga a la vez espera y quien consulta ve la base vieja
+        /// o la nueva): borra y rehace el esquema dbo y ejecuta cada archivo, lote por lote (separados
+        /// por GO), traducido. El primer error corta la carga.
+        /// </summary>
         static int Carga(string cadena, IEnumerable<string> archivos)
         {
             using var pg = new NpgsqlConnection(CadenaPg(cadena, null));
             pg.Open();
-            new NpgsqlCommand("DROP SCHEMA IF EXISTS dbo CASCADE; CREATE SCHEMA dbo; " +
+            using var transaccion = pg.BeginTransaction();
+            new NpgsqlCommand("SELECT pg_advisory_xact_lock(14330); DROP SCHEMA IF EXISTS dbo CASCADE; CREATE SCHEMA dbo; " +
                 "CREATE OPERATOR dbo.+ (LEFTARG = text, RIGHTARG = text, FUNCTION = textcat)", pg).ExecuteNonQuery();
-            int fallas = 0;
             foreach (var archivo in archivos)
                 foreach (var lote in Regex.Split(File.ReadAllText(archivo), @"^\s*GO\s*$", RegexOptions.Multiline | RegexOptions.IgnoreCase))
                     foreach (var s in Traductor.Traduce(lote))
                         try { new NpgsqlCommand(s.Sql, pg).ExecuteNonQuery(); }
                         catch (PostgresException e)
                         {
-                            fallas++;
                             Console.Error.WriteLine(Path.GetFileName(archivo) + ": " + e.MessageText + "\n    " + s.Sql);
+                            return 1;
                         }
-            // Como SQL Server tras insertar ids explícitos: cada identidad sigue después del mayor id.
-            new NpgsqlCommand("DO $$ DECLARE r record; BEGIN FOR r IN SELECT table_name t, column_name c FROM information_schema.columns " +
-                "WHERE table_schema = 'dbo' AND is_identity = 'YES' LOOP EXECUTE format('SELECT setval(pg_get_serial_sequence(%L, %L), " +
-                "COALESCE((SELECT max(%I) FROM dbo.%I), 0) + 1, false)', 'dbo.' || r.t, r.c, r.c, r.t); END LOOP; END $$", pg).ExecuteNonQuery();
-            return fallas == 0 ? 0 : 1;
+            transaccion.Commit();
+            return 0;
         }
     }
 
@@ -70,7 +71,7 @@ namespace SqlServerStandIn
         readonly string cadenaPg;
         NpgsqlConnection pg;
 
-        public Conexion(TcpClient c, string cadena) { cliente = c; red = c.GetStream(); cadenaPg = cadena; }
+        public Conexion(TcpClient c, string cadena) { cliente = c; c.NoDelay = true; red = c.GetStream(); cadenaPg = cadena; }
 
         public void Atiende()
         {
@@ -129,8 +130,10 @@ namespace SqlServerStandIn
             {
                 int n = Math.Min(TamPaquete - 8, datos.Length - pos);
                 bool ultimo = pos + n == datos.Length;
-                red.Write(new byte[] { 4, (byte)(ultimo ? 1 : 0), (byte)((n + 8) >> 8), (byte)(n + 8), 0, 0, (byte)num++, 0 });
-                red.Write(datos, pos, n);
+                var paquete = new byte[n + 8];
+                new byte[] { 4, (byte)(ultimo ? 1 : 0), (byte)((n + 8) >> 8), (byte)(n + 8), 0, 0, (byte)num++, 0 }.CopyTo(paquete, 0);
+                Array.Copy(datos, pos, paquete, 8, n);
+                red.Write(paquete);
                 pos += n;
             } while (pos < datos.Length);
             red.Flush();
@@ -158,7 +161,6 @@ namespace SqlServerStandIn
         bool Login(byte[] d)
         {
             string baseDatos = Encoding.Unicode.GetString(d, BitConverter.ToUInt16(d, 68), BitConverter.ToUInt16(d, 70) * 2);
-            if (baseDatos == "") baseDatos = "postgres";
             var ms = new MemoryStream();
             try
             {
@@ -254,13 +256,13 @@ namespace SqlServerStandIn
             if (sentencias.Count == 0 && !rpc && !error) Done(ms, 0xFD, 0, 0, 0);
             if (rpc)
             {
-                Token0(ms, 0x79, BitConverter.GetBytes(0));      // RETURNSTATUS
+                TokenFijo(ms, 0x79, BitConverter.GetBytes(0));      // RETURNSTATUS
                 Done(ms, 0xFE, error ? DoneError : (ushort)0, 0xE0, 0);
             }
             Envia(ms);
         }
 
-        static void Token0(MemoryStream ms, byte tipo, byte[] cuerpo) { ms.WriteByte(tipo); ms.Write(cuerpo); }
+        static void TokenFijo(MemoryStream ms, byte tipo, byte[] cuerpo) { ms.WriteByte(tipo); ms.Write(cuerpo); }
 
         /// <summary>COLMETADATA y un ROW por fila; devuelve cuántas filas hubo.</summary>
         static long Resultado(MemoryStream ms, NpgsqlDataReader rd, Dictionary<string, string> nombres)
@@ -270,7 +272,7 @@ namespace SqlServerStandIn
             while (rd.Read())
             {
                 var f = new object[n];
-                for (int i = 0; i < n; i++) f[i] = rd.IsDBNull(i) ? null : rd.GetValue(i);
+                for (int i = 0; i < n; i++) f[i] = rd.IsDBNull(i) ? null : rd.GetValue(i) is DateOnly d ? d.ToDateTime(TimeOnly.MinValue) : rd.GetValue(i);
                 filas.Add(f);
             }
             var tipos = new Type[n];
@@ -279,7 +281,13 @@ namespace SqlServerStandIn
             ms.Write(BitConverter.GetBytes((ushort)n));
             for (int i = 0; i < n; i++)
             {
-                var t = tipos[i] = rd.GetFieldType(i);
+                var t = tipos[i] = rd.GetFieldType(i) == typeof(DateOnly) ? typeof(DateTime) : rd.GetFieldType(i);
+                // COUNT y SUM dan bigint en PostgreSQL e int en SQL Server: int si cabe.
+                if (t == typeof(long) && filas.All(f => f[i] == null || (long)f[i] == (int)(long)f[i]))
+                {
+                    t = tipos[i] = typeof(int);
+                    foreach (var f in filas) if (f[i] != null) f[i] = (int)(long)f[i];
+                }
                 ms.Write(new byte[] { 0, 0, 0, 0, 0x09, 0 });   // tipo de usuario, banderas: admite nulos
                 if (t == typeof(short) || t == typeof(int) || t == typeof(long) || t == typeof(byte))
                     ms.Write(new byte[] { 0x26, (byte)(t == typeof(long) ? 8 : t == typeof(int) ? 4 : t == typeof(short) ? 2 : 1) });
@@ -355,6 +363,29 @@ namespace SqlServerStandIn
         /// <summary>RPC: solo sp_executesql (ProcID 10): @stmt, @params y los valores con nombre.</summary>
         void Rpc(byte[] d)
         {
+            string proc;
+            List<(string, object)> valores;
+            try { (proc, valores) = LeeRpc(d); }
+            catch (Exception e) { proc = e.Message; valores = new List<(string, object)>(); }
+            if (!proc.EndsWith("sp_executesql", StringComparison.OrdinalIgnoreCase) || valores.Count == 0)
+            {
+                Envia(Error(new MemoryStream(), "Procedimiento no soportado: " + proc, 0xFE));
+                return;
+            }
+            var parametros = valores.Skip(2).Select(v => v.Item2 switch
+            {
+                null => new NpgsqlParameter(v.Item1, NpgsqlDbType.Unknown) { Value = DBNull.Value },
+                string s => new NpgsqlParameter(v.Item1, NpgsqlDbType.Unknown) { Value = s },
+                bool b => new NpgsqlParameter(v.Item1, b ? 1 : 0),
+                byte b => new NpgsqlParameter(v.Item1, (short)b),
+                DateTime f => new NpgsqlParameter(v.Item1, NpgsqlDbType.Timestamp) { Value = DateTime.SpecifyKind(f, DateTimeKind.Unspecified) },
+                object o => new NpgsqlParameter(v.Item1, o),
+            }).ToList();
+            Lote((string)valores[0].Item2, parametros);
+        }
+
+        static (string, List<(string, object)>) LeeRpc(byte[] d)
+        {
             var r = new BinaryReader(new MemoryStream(d));
             r.BaseStream.Position = Encabezados(d);
             int largo = r.ReadUInt16();
@@ -368,23 +399,7 @@ namespace SqlServerStandIn
                 valores.Add((nombre.TrimStart('@'), LeeValor(r)));
                 if (r.BaseStream.Position < d.Length && (d[r.BaseStream.Position] == 0xFF || d[r.BaseStream.Position] == 0x80)) break;
             }
-            if (!proc.EndsWith("sp_executesql", StringComparison.OrdinalIgnoreCase) || valores.Count == 0)
-            {
-                var ms = new MemoryStream();
-                Error(ms, "Procedimiento no soportado: " + proc, 0xFE);
-                Envia(ms);
-                return;
-            }
-            var parametros = valores.Skip(2).Select(v => v.Item2 switch
-            {
-                null => new NpgsqlParameter(v.Item1, NpgsqlDbType.Unknown) { Value = DBNull.Value },
-                string s => new NpgsqlParameter(v.Item1, NpgsqlDbType.Unknown) { Value = s },
-                bool b => new NpgsqlParameter(v.Item1, b ? 1 : 0),
-                byte b => new NpgsqlParameter(v.Item1, (short)b),
-                DateTime f => new NpgsqlParameter(v.Item1, NpgsqlDbType.Timestamp) { Value = DateTime.SpecifyKind(f, DateTimeKind.Unspecified) },
-                object o => new NpgsqlParameter(v.Item1, o),
-            }).ToList();
-            Lote((string)valores[0].Item2, parametros);
+            return (proc, valores);
         }
 
         // TYPE_INFO y valor de un parámetro RPC (los tipos que el cliente envía para lo que usa el programa).

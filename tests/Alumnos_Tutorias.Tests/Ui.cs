@@ -20,8 +20,9 @@ namespace Alumnos_Tutorias.Tests
     /// </summary>
     static class Ui
     {
-        public static readonly string Cadena = Environment.GetEnvironmentVariable("ALUMNOS_TUTORIAS_DB")
-            ?? "Data Source=127.0.0.1,14330;Initial Catalog=escolar;User ID=sa;Password=sa;";
+        /// <summary>The stand-in's connection string; ESCOLAR_DB names another database, as for stubs/start-db.sh.</summary>
+        public static readonly string Cadena = "Data Source=127.0.0.1,14330;Initial Catalog="
+            + (Environment.GetEnvironmentVariable("ESCOLAR_DB") ?? "escolar") + ";User ID=sa;Password=sa;";
 
         static readonly BlockingCollection<Action> cola = new BlockingCollection<Action>();
 
