@@ -547,7 +547,7 @@ namespace Alumnos_Tutorias
             }
             else if (tabControlTutorias.SelectedIndex == 2)
             {
-                textBoxTitulo.Text = "          CANALIZACIÓN: " + ((exListBoxItem)exListBoxAlumnos.SelectedItem).Nombre;
+                textBoxTitulo.Text = "          CANALIZACIÓN: " + (REVISA_CANA_DESDE_LISTADO ? dataGridViewListado.SelectedRows[0].Cells["Nombre"].Value.ToString() : ((exListBoxItem)exListBoxAlumnos.SelectedItem).Nombre);
 
                 pictureBoxEsperaCanalizacion.Location = reportViewerCanalizacion.Location;
                 pictureBoxEsperaCanalizacion.Size = reportViewerCanalizacion.Size;

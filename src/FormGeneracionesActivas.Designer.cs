@@ -40,10 +40,10 @@ namespace Alumnos_Tutorias
             // labelTitulo
             // 
             this.labelTitulo.AutoSize = true;
-            this.labelTitulo.Font = new System.Drawing.Font("Arial", 14.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.labelTitulo.Font = new System.Drawing.Font("Arial", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.labelTitulo.Location = new System.Drawing.Point(20, 12);
             this.labelTitulo.Name = "labelTitulo";
-            this.labelTitulo.Size = new System.Drawing.Size(262, 22);
+            this.labelTitulo.Size = new System.Drawing.Size(226, 19);
             this.labelTitulo.TabIndex = 0;
             this.labelTitulo.Text = "GENERACIONES ACTIVAS EN ";
             // 
@@ -87,7 +87,7 @@ namespace Alumnos_Tutorias
             // 
             // buttonGuardar
             // 
-            this.buttonGuardar.Location = new System.Drawing.Point(222, 136);
+            this.buttonGuardar.Location = new System.Drawing.Point(262, 136);
             this.buttonGuardar.Name = "buttonGuardar";
             this.buttonGuardar.Size = new System.Drawing.Size(90, 27);
             this.buttonGuardar.TabIndex = 5;
@@ -98,7 +98,7 @@ namespace Alumnos_Tutorias
             // buttonCancelar
             // 
             this.buttonCancelar.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-            this.buttonCancelar.Location = new System.Drawing.Point(320, 136);
+            this.buttonCancelar.Location = new System.Drawing.Point(360, 136);
             this.buttonCancelar.Name = "buttonCancelar";
             this.buttonCancelar.Size = new System.Drawing.Size(90, 27);
             this.buttonCancelar.TabIndex = 6;
@@ -111,7 +111,7 @@ namespace Alumnos_Tutorias
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
             this.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(220)))), ((int)(((byte)(224)))), ((int)(((byte)(235)))));
             this.CancelButton = this.buttonCancelar;
-            this.ClientSize = new System.Drawing.Size(424, 175);
+            this.ClientSize = new System.Drawing.Size(464, 175);
             this.Controls.Add(this.buttonCancelar);
             this.Controls.Add(this.buttonGuardar);
             this.Controls.Add(this.textBoxGeneracionFinal);

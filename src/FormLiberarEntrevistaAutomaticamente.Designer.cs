@@ -29,6 +29,7 @@ namespace Alumnos_Tutorias
         private void InitializeComponent()
         {
             this.labelTitulo = new System.Windows.Forms.Label();
+            this.labelInstrucciones = new System.Windows.Forms.Label();
             this.checkBoxE1 = new System.Windows.Forms.CheckBox();
             this.checkBoxE2 = new System.Windows.Forms.CheckBox();
             this.checkBoxE3 = new System.Windows.Forms.CheckBox();
@@ -45,15 +46,25 @@ namespace Alumnos_Tutorias
             this.labelTitulo.Font = new System.Drawing.Font("Arial", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.labelTitulo.Location = new System.Drawing.Point(20, 12);
             this.labelTitulo.Name = "labelTitulo";
-            this.labelTitulo.Size = new System.Drawing.Size(284, 19);
+            this.labelTitulo.Size = new System.Drawing.Size(224, 19);
             this.labelTitulo.TabIndex = 0;
-            this.labelTitulo.Text = "ENTREVISTAS LIBERADAS AUTOMÁTICAMENTE EN ";
+            this.labelTitulo.Text = "ENTREVISTAS LIBERADAS EN ";
+            // 
+            // labelInstrucciones
+            // 
+            this.labelInstrucciones.AutoSize = true;
+            this.labelInstrucciones.ForeColor = System.Drawing.Color.RoyalBlue;
+            this.labelInstrucciones.Location = new System.Drawing.Point(22, 40);
+            this.labelInstrucciones.Name = "labelInstrucciones";
+            this.labelInstrucciones.Size = new System.Drawing.Size(380, 16);
+            this.labelInstrucciones.TabIndex = 9;
+            this.labelInstrucciones.Text = "Las entrevistas marcadas se liberan automáticamente en el periodo.";
             // 
             // checkBoxE1
             // 
             this.checkBoxE1.AutoSize = true;
             this.checkBoxE1.Font = new System.Drawing.Font("Arial", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.checkBoxE1.Location = new System.Drawing.Point(40, 50);
+            this.checkBoxE1.Location = new System.Drawing.Point(40, 68);
             this.checkBoxE1.Name = "checkBoxE1";
             this.checkBoxE1.Size = new System.Drawing.Size(118, 23);
             this.checkBoxE1.TabIndex = 1;
@@ -65,7 +76,7 @@ namespace Alumnos_Tutorias
             // 
             this.checkBoxE2.AutoSize = true;
             this.checkBoxE2.Font = new System.Drawing.Font("Arial", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.checkBoxE2.Location = new System.Drawing.Point(40, 80);
+            this.checkBoxE2.Location = new System.Drawing.Point(40, 98);
             this.checkBoxE2.Name = "checkBoxE2";
             this.checkBoxE2.Size = new System.Drawing.Size(118, 23);
             this.checkBoxE2.TabIndex = 2;
@@ -77,7 +88,7 @@ namespace Alumnos_Tutorias
             // 
             this.checkBoxE3.AutoSize = true;
             this.checkBoxE3.Font = new System.Drawing.Font("Arial", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.checkBoxE3.Location = new System.Drawing.Point(40, 110);
+            this.checkBoxE3.Location = new System.Drawing.Point(40, 128);
             this.checkBoxE3.Name = "checkBoxE3";
             this.checkBoxE3.Size = new System.Drawing.Size(118, 23);
             this.checkBoxE3.TabIndex = 3;
@@ -89,7 +100,7 @@ namespace Alumnos_Tutorias
             // 
             this.checkBoxE4.AutoSize = true;
             this.checkBoxE4.Font = new System.Drawing.Font("Arial", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.checkBoxE4.Location = new System.Drawing.Point(40, 140);
+            this.checkBoxE4.Location = new System.Drawing.Point(40, 158);
             this.checkBoxE4.Name = "checkBoxE4";
             this.checkBoxE4.Size = new System.Drawing.Size(118, 23);
             this.checkBoxE4.TabIndex = 4;
@@ -101,7 +112,7 @@ namespace Alumnos_Tutorias
             // 
             this.checkBoxE5.AutoSize = true;
             this.checkBoxE5.Font = new System.Drawing.Font("Arial", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.checkBoxE5.Location = new System.Drawing.Point(40, 170);
+            this.checkBoxE5.Location = new System.Drawing.Point(40, 188);
             this.checkBoxE5.Name = "checkBoxE5";
             this.checkBoxE5.Size = new System.Drawing.Size(118, 23);
             this.checkBoxE5.TabIndex = 5;
@@ -113,7 +124,7 @@ namespace Alumnos_Tutorias
             // 
             this.checkBoxE6.AutoSize = true;
             this.checkBoxE6.Font = new System.Drawing.Font("Arial", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.checkBoxE6.Location = new System.Drawing.Point(40, 200);
+            this.checkBoxE6.Location = new System.Drawing.Point(40, 218);
             this.checkBoxE6.Name = "checkBoxE6";
             this.checkBoxE6.Size = new System.Drawing.Size(118, 23);
             this.checkBoxE6.TabIndex = 6;
@@ -124,7 +135,7 @@ namespace Alumnos_Tutorias
             // buttonGuardar
             // 
             this.buttonGuardar.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-            this.buttonGuardar.Location = new System.Drawing.Point(302, 236);
+            this.buttonGuardar.Location = new System.Drawing.Point(302, 254);
             this.buttonGuardar.Name = "buttonGuardar";
             this.buttonGuardar.Size = new System.Drawing.Size(90, 27);
             this.buttonGuardar.TabIndex = 7;
@@ -136,7 +147,7 @@ namespace Alumnos_Tutorias
             // 
             this.buttonCancelar.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
             this.buttonCancelar.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-            this.buttonCancelar.Location = new System.Drawing.Point(400, 236);
+            this.buttonCancelar.Location = new System.Drawing.Point(400, 254);
             this.buttonCancelar.Name = "buttonCancelar";
             this.buttonCancelar.Size = new System.Drawing.Size(90, 27);
             this.buttonCancelar.TabIndex = 8;
@@ -149,7 +160,7 @@ namespace Alumnos_Tutorias
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
             this.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(220)))), ((int)(((byte)(224)))), ((int)(((byte)(235)))));
             this.CancelButton = this.buttonCancelar;
-            this.ClientSize = new System.Drawing.Size(504, 275);
+            this.ClientSize = new System.Drawing.Size(504, 293);
             this.Controls.Add(this.buttonCancelar);
             this.Controls.Add(this.buttonGuardar);
             this.Controls.Add(this.checkBoxE6);
@@ -158,6 +169,7 @@ namespace Alumnos_Tutorias
             this.Controls.Add(this.checkBoxE3);
             this.Controls.Add(this.checkBoxE2);
             this.Controls.Add(this.checkBoxE1);
+            this.Controls.Add(this.labelInstrucciones);
             this.Controls.Add(this.labelTitulo);
             this.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.ForeColor = System.Drawing.Color.Black;
@@ -178,6 +190,7 @@ namespace Alumnos_Tutorias
         #endregion
 
         private System.Windows.Forms.Label labelTitulo;
+        private System.Windows.Forms.Label labelInstrucciones;
         private System.Windows.Forms.CheckBox checkBoxE1;
         private System.Windows.Forms.CheckBox checkBoxE2;
         private System.Windows.Forms.CheckBox checkBoxE3;

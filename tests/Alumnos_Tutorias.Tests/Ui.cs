@@ -58,7 +58,9 @@ namespace Alumnos_Tutorias.Tests
         public static void RecargaBase()
         {
             string script = Path.Combine(Raiz(), "stubs", "start-db.sh");
-            Process p = Process.Start(new ProcessStartInfo("bash", "\"" + script + "\"") { UseShellExecute = false, RedirectStandardOutput = true });
+            ProcessStartInfo inicio = new ProcessStartInfo("bash", "\"" + script + "\"") { UseShellExecute = false, RedirectStandardOutput = true };
+            inicio.EnvironmentVariables["LANG"] = "C.UTF-8"; // PostgreSQL's perl tools need a locale the system has
+            Process p = Process.Start(inicio);
             p.StandardOutput.ReadToEnd();
             p.WaitForExit();
             if (p.ExitCode != 0) throw new Exception("start-db.sh failed");
@@ -141,8 +143,10 @@ namespace Alumnos_Tutorias.Tests
                 if (nueva == null) return;
                 abiertas.Add(nueva);
                 textos.Add(Texto(nueva));
-                if (siguiente < respuestas.Length) respuestas[siguiente++](nueva);
-                else nueva.Close();
+                // Answered after the tick returns: Mono does not tick a timer again while its
+                // handler sits in a modal loop (a click that opens another message box).
+                Action<Form> respuesta = siguiente < respuestas.Length ? respuestas[siguiente++] : (f => f.Close());
+                nueva.BeginInvoke((Action)(() => respuesta(nueva)));
             };
             timer.Start();
             try { accion(); }
