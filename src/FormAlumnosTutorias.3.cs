@@ -290,7 +290,15 @@ namespace Alumnos_Tutorias
         }
         void consultaDatos(ref DataTable tabla, string sql, params SqlParameter[] parametros)
         {
-            using (SqlConnection conexion = new SqlConnection(CADENA_CONEXION))
+            consultaDatos(CADENA_CONEXION, ref tabla, sql, parametros);
+        }
+
+        /// <summary>
+        /// Runs the SQL over a connection of its own; the dialogs use it with the connection they are given.
+        /// </summary>
+        internal static void consultaDatos(string cadena_conexion, ref DataTable tabla, string sql, params SqlParameter[] parametros)
+        {
+            using (SqlConnection conexion = new SqlConnection(cadena_conexion))
             using (SqlDataAdapter adaptador = new SqlDataAdapter(sql, conexion))
             {
                 adaptador.SelectCommand.Parameters.AddRange(parametros);

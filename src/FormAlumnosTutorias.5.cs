@@ -136,11 +136,7 @@ namespace Alumnos_Tutorias
         /// </summary>
         private void VerificacionParaExentarEntrevistas()
         {
-            VERIFICACION_EXENTAR_ENTREVISTAS = new DataTable();
-            consultaDatos(ref VERIFICACION_EXENTAR_ENTREVISTAS,
-                " SELECT TOP (1) generacion_inicial, generacion_final, entrevistas_liberadas FROM dbo.AlumnosTutoria_Verificacion " +
-                " WHERE clave_ciclo_escolar = @ciclo AND periodo = @periodo ORDER BY id DESC ",
-                new SqlParameter("@ciclo", CLAVE_CICLO_ESCOLAR), new SqlParameter("@periodo", PERIODO));
+            VERIFICACION_EXENTAR_ENTREVISTAS = leeVerificacion(CADENA_CONEXION, CLAVE_CICLO_ESCOLAR, PERIODO);
             if (VERIFICACION_EXENTAR_ENTREVISTAS.Rows.Count == 0) return;
 
             DataRow verificacion = VERIFICACION_EXENTAR_ENTREVISTAS.Rows[0];
@@ -171,6 +167,34 @@ namespace Alumnos_Tutorias
                     insertaEstatusAlumno(alumno["clave_unica"].ToString());
                 }
             }
+        }
+
+        /// <summary>
+        /// The newest AlumnosTutoria_Verificacion row of the period, the one in force (as obtenGeneracionesVisibles reads it).
+        /// </summary>
+        internal static DataTable leeVerificacion(string cadena_conexion, string ciclo, string periodo)
+        {
+            DataTable tabla = new DataTable();
+            consultaDatos(cadena_conexion, ref tabla,
+                " SELECT TOP (1) generacion_inicial, generacion_final, entrevistas_liberadas FROM dbo.AlumnosTutoria_Verificacion " +
+                " WHERE clave_ciclo_escolar = @ciclo AND periodo = @periodo ORDER BY id DESC ",
+                new SqlParameter("@ciclo", ciclo), new SqlParameter("@periodo", periodo));
+            return tabla;
+        }
+
+        /// <summary>
+        /// Saves a new verification row of the period, which becomes the one in force.
+        /// </summary>
+        internal static void guardaVerificacion(string cadena_conexion, string ciclo, string periodo, object generacion_inicial, object generacion_final, object entrevistas_liberadas)
+        {
+            DataTable resultado = new DataTable();
+            consultaDatos(cadena_conexion, ref resultado,
+                " INSERT INTO dbo.AlumnosTutoria_Verificacion(clave_ciclo_escolar, periodo, generacion_inicial, generacion_final, entrevistas_liberadas, fecha_registro) " +
+                " VALUES(@ciclo, @periodo, @inicial, @final, @liberadas, GETDATE()) ",
+                new SqlParameter("@ciclo", ciclo), new SqlParameter("@periodo", periodo),
+                new SqlParameter("@inicial", SqlDbType.Int) { Value = generacion_inicial },
+                new SqlParameter("@final", SqlDbType.Int) { Value = generacion_final },
+                new SqlParameter("@liberadas", SqlDbType.VarChar, 50) { Value = entrevistas_liberadas });
         }
 
         private void buttonAgregarTutor_Click(object sender, EventArgs e)

@@ -36,7 +36,7 @@ namespace Alumnos_Tutorias
             textBoxConclusiones.Text = CONCLUSIONES;
 
             DataTable eventos = new DataTable();
-            consultaDatos(ref eventos, " SELECT tipo_evento, descripcion FROM dbo.TiposTutoria_Evento ORDER BY tipo_evento ");
+            FormAlumnosTutorias.consultaDatos(CADENA_CONEXION, ref eventos, " SELECT tipo_evento, descripcion FROM dbo.TiposTutoria_Evento ORDER BY tipo_evento ");
             foreach (DataRow evento in eventos.Rows)
             {
                 ComboboxItem item = new ComboboxItem();
@@ -66,7 +66,7 @@ namespace Alumnos_Tutorias
             try
             {
                 DataTable resultado = new DataTable();
-                consultaDatos(ref resultado,
+                FormAlumnosTutorias.consultaDatos(CADENA_CONEXION, ref resultado,
                     " UPDATE dbo.AlumnosTutoria SET ConclusionesRecomenaciones = @conclusiones, tipo_evento = @tipo_evento " +
                     " WHERE (clave_ciclo_escolar = @ciclo) AND (periodo = @periodo) AND (numero_entrevista = @n_entrevista) AND (tipo_entrevista = 2) ",
                     new SqlParameter("@conclusiones", conclusiones),
@@ -84,16 +84,6 @@ namespace Alumnos_Tutorias
             CONCLUSIONES = conclusiones;
             TIPO_EVENTO = tipo_evento;
             Close();
-        }
-
-        void consultaDatos(ref DataTable tabla, string sql, params SqlParameter[] parametros)
-        {
-            using (SqlConnection conexion = new SqlConnection(CADENA_CONEXION))
-            using (SqlDataAdapter adaptador = new SqlDataAdapter(sql, conexion))
-            {
-                adaptador.SelectCommand.Parameters.AddRange(parametros);
-                adaptador.Fill(tabla);
-            }
         }
     }
 }

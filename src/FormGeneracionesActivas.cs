@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using System.Data.SqlClient;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 
@@ -34,7 +33,7 @@ namespace Alumnos_Tutorias
             this.labelTitulo.Text += this.PERIODO_TEXTO;
 
             //El registro más nuevo (id mayor) del periodo es el que vale, como lo lee obtenGeneracionesVisibles
-            DataTable ultimo = leeUltimoRegistro();
+            DataTable ultimo = FormAlumnosTutorias.leeVerificacion(CADENA_CONEXION, CLAVE_CICLO_ESCOLAR, PERIODO);
             if (ultimo.Rows.Count > 0)
             {
                 textBoxGeneracionInicial.Text = ultimo.Rows[0]["generacion_inicial"].ToString();
@@ -45,23 +44,6 @@ namespace Alumnos_Tutorias
             textBoxGeneracionFinal.ReadOnly = !PUEDE_EDITAR;
             buttonGuardar.Enabled = PUEDE_EDITAR;
             if (!PUEDE_EDITAR) buttonCancelar.Text = "Cerrar";
-        }
-
-        DataTable leeUltimoRegistro()
-        {
-            DataTable tabla = new DataTable();
-            using (SqlConnection conexion = new SqlConnection(CADENA_CONEXION))
-            using (SqlCommand comando = new SqlCommand(
-                " SELECT TOP (1) generacion_inicial, generacion_final, entrevistas_liberadas " +
-                " FROM dbo.AlumnosTutoria_Verificacion " +
-                " WHERE clave_ciclo_escolar = @ciclo AND periodo = @periodo " +
-                " ORDER BY id DESC ", conexion))
-            {
-                comando.Parameters.Add(new SqlParameter("@ciclo", CLAVE_CICLO_ESCOLAR));
-                comando.Parameters.Add(new SqlParameter("@periodo", PERIODO));
-                new SqlDataAdapter(comando).Fill(tabla);
-            }
-            return tabla;
         }
 
         private void buttonGuardar_Click(object sender, EventArgs e)
@@ -78,22 +60,10 @@ namespace Alumnos_Tutorias
             }
 
             //El nuevo registro conserva las entrevistas liberadas automáticamente del registro más nuevo
-            DataTable ultimo = leeUltimoRegistro();
+            DataTable ultimo = FormAlumnosTutorias.leeVerificacion(CADENA_CONEXION, CLAVE_CICLO_ESCOLAR, PERIODO);
             object entrevistas_liberadas = ultimo.Rows.Count > 0 ? ultimo.Rows[0]["entrevistas_liberadas"] : DBNull.Value;
 
-            using (SqlConnection conexion = new SqlConnection(CADENA_CONEXION))
-            using (SqlCommand comando = new SqlCommand(
-                " INSERT INTO dbo.AlumnosTutoria_Verificacion(clave_ciclo_escolar, periodo, generacion_inicial, generacion_final, entrevistas_liberadas, fecha_registro) " +
-                " VALUES(@ciclo, @periodo, @inicial, @final, @liberadas, GETDATE()) ", conexion))
-            {
-                comando.Parameters.Add(new SqlParameter("@ciclo", CLAVE_CICLO_ESCOLAR));
-                comando.Parameters.Add(new SqlParameter("@periodo", PERIODO));
-                comando.Parameters.Add(new SqlParameter("@inicial", SqlDbType.Int) { Value = Convert.ToInt32(inicial) });
-                comando.Parameters.Add(new SqlParameter("@final", SqlDbType.Int) { Value = Convert.ToInt32(final) });
-                comando.Parameters.Add(new SqlParameter("@liberadas", SqlDbType.VarChar, 50) { Value = entrevistas_liberadas });
-                conexion.Open();
-                comando.ExecuteNonQuery();
-            }
+            FormAlumnosTutorias.guardaVerificacion(CADENA_CONEXION, CLAVE_CICLO_ESCOLAR, PERIODO, Convert.ToInt32(inicial), Convert.ToInt32(final), entrevistas_liberadas);
 
             MessageBox.Show("Guardado", "Generaciones activas", MessageBoxButtons.OK, MessageBoxIcon.Information);
             this.DialogResult = DialogResult.OK;

@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using System.Data.SqlClient;
 using System.Linq;
 using System.Windows.Forms;
 
@@ -39,7 +38,7 @@ namespace Alumnos_Tutorias
             this.labelTitulo.Text += this.PERIODO_TEXTO;
 
             //Entrevistas liberadas del registro más nuevo del periodo, p. ej. '1,3'
-            DataTable ultimo = leeUltimoRegistro();
+            DataTable ultimo = FormAlumnosTutorias.leeVerificacion(CADENA_CONEXION, CLAVE_CICLO_ESCOLAR, PERIODO);
             string[] liberadas = ultimo.Rows.Count > 0 ? ultimo.Rows[0]["entrevistas_liberadas"].ToString().Split(',').Select(s => s.Trim()).ToArray() : new string[0];
 
             for (int i = 1; i <= NUMERO_DE_ENTREVISTAS_AL_SEMESTRE; i++)
@@ -59,30 +58,13 @@ namespace Alumnos_Tutorias
             return this.Controls.Find("checkBoxE" + numero.ToString(), true).FirstOrDefault() as CheckBox;
         }
 
-        DataTable leeUltimoRegistro()
-        {
-            DataTable tabla = new DataTable();
-            using (SqlConnection conexion = new SqlConnection(CADENA_CONEXION))
-            using (SqlCommand comando = new SqlCommand(
-                " SELECT TOP (1) generacion_inicial, generacion_final, entrevistas_liberadas " +
-                " FROM dbo.AlumnosTutoria_Verificacion " +
-                " WHERE clave_ciclo_escolar = @ciclo AND periodo = @periodo " +
-                " ORDER BY id DESC ", conexion))
-            {
-                comando.Parameters.Add(new SqlParameter("@ciclo", CLAVE_CICLO_ESCOLAR));
-                comando.Parameters.Add(new SqlParameter("@periodo", PERIODO));
-                new SqlDataAdapter(comando).Fill(tabla);
-            }
-            return tabla;
-        }
-
         private void buttonGuardar_Click(object sender, EventArgs e)
         {
             if (!PUEDE_EDITAR) return;
 
             //El nuevo registro conserva el rango de generaciones del registro más nuevo; sin él no hay
             //generaciones que guardar (obtenGeneracionesVisibles no admite un rango vacío)
-            DataTable ultimo = leeUltimoRegistro();
+            DataTable ultimo = FormAlumnosTutorias.leeVerificacion(CADENA_CONEXION, CLAVE_CICLO_ESCOLAR, PERIODO);
             if (ultimo.Rows.Count == 0 || ultimo.Rows[0]["generacion_inicial"] == DBNull.Value || ultimo.Rows[0]["generacion_final"] == DBNull.Value)
             {
                 MessageBox.Show("Primero registre las generaciones activas del periodo " + PERIODO_TEXTO + " (menú Generaciones activas).",
@@ -95,19 +77,7 @@ namespace Alumnos_Tutorias
                 if (obtenCasilla(i).Checked) entrevistas_liberadas += i.ToString() + ",";
             entrevistas_liberadas = entrevistas_liberadas.TrimEnd(',');
 
-            using (SqlConnection conexion = new SqlConnection(CADENA_CONEXION))
-            using (SqlCommand comando = new SqlCommand(
-                " INSERT INTO dbo.AlumnosTutoria_Verificacion(clave_ciclo_escolar, periodo, generacion_inicial, generacion_final, entrevistas_liberadas, fecha_registro) " +
-                " VALUES(@ciclo, @periodo, @inicial, @final, @liberadas, GETDATE()) ", conexion))
-            {
-                comando.Parameters.Add(new SqlParameter("@ciclo", CLAVE_CICLO_ESCOLAR));
-                comando.Parameters.Add(new SqlParameter("@periodo", PERIODO));
-                comando.Parameters.Add(new SqlParameter("@inicial", SqlDbType.Int) { Value = ultimo.Rows[0]["generacion_inicial"] });
-                comando.Parameters.Add(new SqlParameter("@final", SqlDbType.Int) { Value = ultimo.Rows[0]["generacion_final"] });
-                comando.Parameters.Add(new SqlParameter("@liberadas", SqlDbType.VarChar, 50) { Value = entrevistas_liberadas });
-                conexion.Open();
-                comando.ExecuteNonQuery();
-            }
+            FormAlumnosTutorias.guardaVerificacion(CADENA_CONEXION, CLAVE_CICLO_ESCOLAR, PERIODO, ultimo.Rows[0]["generacion_inicial"], ultimo.Rows[0]["generacion_final"], entrevistas_liberadas);
 
             MessageBox.Show("Guardado", "Liberar entrevista automáticamente", MessageBoxButtons.OK, MessageBoxIcon.Information);
             this.DialogResult = DialogResult.OK;

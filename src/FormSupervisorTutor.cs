@@ -36,7 +36,7 @@ namespace Alumnos_Tutorias
             {
                 labelTitulo.Text = "AGREGAR TUTOR";
                 //Profesores que todavía no son tutores
-                consultaDatos(ref PROFESORES_NO_TUTORES,
+                FormAlumnosTutorias.consultaDatos(CADENA_CONEXION, ref PROFESORES_NO_TUTORES,
                     " SELECT  rpe_profesor, apellido_paterno + ' ' + apellido_materno + ' ' + nombre AS nombre_profesor " +
                     " FROM    dbo.Profesores " +
                     " WHERE   NOT EXISTS (SELECT rpe_profesor_tutor FROM dbo.ProfesoresTutoresxSupervisor WHERE rpe_profesor_tutor = dbo.Profesores.rpe_profesor) " +
@@ -47,7 +47,7 @@ namespace Alumnos_Tutorias
 
             //cambiar o quitar: se muestra el tutor y su supervisor actual en lugar de la búsqueda
             DataTable tutor = new DataTable();
-            consultaDatos(ref tutor,
+            FormAlumnosTutorias.consultaDatos(CADENA_CONEXION, ref tutor,
                 " SELECT  P.apellido_paterno + ' ' + P.apellido_materno + ' ' + P.nombre AS tutor, " +
                 "         S.apellido_paterno + ' ' + S.apellido_materno + ' ' + S.nombre AS supervisor " +
                 " FROM    dbo.Profesores AS P LEFT OUTER JOIN " +
@@ -133,7 +133,7 @@ namespace Alumnos_Tutorias
             try
             {
                 DataTable resultado = new DataTable();
-                consultaDatos(ref resultado, sql,
+                FormAlumnosTutorias.consultaDatos(CADENA_CONEXION, ref resultado, sql,
                     new SqlParameter("@rpe_tutor", Convert.ToInt32(rpe_tutor)),
                     new SqlParameter("@rpe_supervisor", Convert.ToInt32(rpe_supervisor ?? "0")));
             }
@@ -150,16 +150,6 @@ namespace Alumnos_Tutorias
                 RPE_SUPERVISOR = rpe_supervisor;
             }
             Close();
-        }
-
-        void consultaDatos(ref DataTable tabla, string sql, params SqlParameter[] parametros)
-        {
-            using (SqlConnection conexion = new SqlConnection(CADENA_CONEXION))
-            using (SqlDataAdapter adaptador = new SqlDataAdapter(sql, conexion))
-            {
-                adaptador.SelectCommand.Parameters.AddRange(parametros);
-                adaptador.Fill(tabla);
-            }
         }
     }
 }

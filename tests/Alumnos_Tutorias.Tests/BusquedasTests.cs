@@ -21,11 +21,11 @@ namespace Alumnos_Tutorias.Tests
             {
                 Ui.RecargaBase();
                 FormAlumnosTutorias f = Ui.Abre("SUPERVISORESTUTORIA", "SUPTUTORIAS1");
-                EligeAlumno(f, "2001", "250003");
+                Ui.EligeAlumno(f, "2001", "250003");
                 Ui.Responde(() => Boton(f, "buttonCambiarTutor").PerformClick(), Escoge("2003"));
                 Ui.Espera(() => Sel(f, "exListBoxProfesores") == "2003" && Sel(f, "exListBoxAlumnos") == "250003");
 
-                Assert.Equal("2003/1003", Lee(TUTOR_DE + "250003"));
+                Assert.Equal("2003/1003", Convert.ToString(Ui.Valor(TUTOR_DE + "250003")));
                 Dictionary<string, string> tarjetas = Ui.Campo<exListBox>(f, "exListBoxProfesores").Items.Cast<exListBoxItem>().ToDictionary(i => i.Id, i => "," + i.claves_alumnos_x_profesor_todos + ",");
                 Assert.Contains(",250003,", tarjetas["2003"]);
                 Assert.DoesNotContain(",250003,", tarjetas["2001"]);
@@ -39,11 +39,11 @@ namespace Alumnos_Tutorias.Tests
             {
                 Ui.RecargaBase();
                 FormAlumnosTutorias f = Ui.Abre("SUPERVISORESTUTORIA", "SUPTUTORIAS1");
-                EligeAlumno(f, "2002", "250006");
+                Ui.EligeAlumno(f, "2002", "250006");
                 List<string> textos = Ui.Responde(() => Boton(f, "buttonCambiarTutor").PerformClick(), d => ((Button)d.Controls["buttonCancelar"]).PerformClick());
                 Ui.Espera(() => !Ui.Campo<Panel>(f, "panelEspera").Visible && Sel(f, "exListBoxAlumnos") != null);
                 Assert.Equal(new[] { "Buscar profesor" }, textos);
-                Assert.Equal("2002/1002", Lee(TUTOR_DE + "250006"));
+                Assert.Equal("2002/1002", Convert.ToString(Ui.Valor(TUTOR_DE + "250006")));
             });
         }
 
@@ -86,11 +86,11 @@ namespace Alumnos_Tutorias.Tests
                 FormAlumnosTutorias f = Ui.Abre("SUPERVISORESTUTORIA", "SUPTUTORIAS1");
                 List<string> textos = Ui.Responde(() => Boton(f, "buttonBuscarAlumno").PerformClick(), Escoge("250012"), Ui.Con(DialogResult.No));
                 Assert.Equal("Actualmente la Alumna: OCHOA PACHECO XIMENA no tiene Tutor Académico.\r\n¿Quiere asignarle uno ahora?", textos[1]);
-                Assert.Equal("/", Lee(TUTOR_DE + "250012"));
+                Assert.Equal("/", Convert.ToString(Ui.Valor(TUTOR_DE + "250012")));
 
                 textos = Ui.Responde(() => Boton(f, "buttonBuscarAlumno").PerformClick(), Escoge("250012"), Ui.Con(DialogResult.Yes), Escoge("2002"));
                 Assert.Equal(3, textos.Count);
-                Assert.Equal("2002/1002", Lee(TUTOR_DE + "250012"));
+                Assert.Equal("2002/1002", Convert.ToString(Ui.Valor(TUTOR_DE + "250012")));
                 Ui.Espera(() => Sel(f, "exListBoxProfesores") == "2002" && Sel(f, "exListBoxAlumnos") == "250012");
             });
         }
@@ -144,16 +144,6 @@ namespace Alumnos_Tutorias.Tests
             return Ui.Campo<Button>(f, nombre);
         }
 
-        /// <summary>Selecciona al tutor y luego al alumno en las listas de la pestaña 1.</summary>
-        static void EligeAlumno(FormAlumnosTutorias f, string rpe, string clave)
-        {
-            exListBox tutores = Ui.Campo<exListBox>(f, "exListBoxProfesores");
-            tutores.SelectedIndex = tutores.Items.Cast<exListBoxItem>().ToList().FindIndex(i => i.Id == rpe);
-            exListBox alumnos = Ui.Campo<exListBox>(f, "exListBoxAlumnos");
-            Ui.Espera(() => alumnos.Items.Cast<exListBoxItem>().Any(i => i.Id == clave));
-            alumnos.SelectedIndex = alumnos.Items.Cast<exListBoxItem>().ToList().FindIndex(i => i.Id == clave);
-        }
-
         /// <summary>Responde un diálogo de búsqueda: escribe el texto, busca, toma el primer renglón y acepta.</summary>
         static Action<Form> Escoge(string texto)
         {
@@ -167,13 +157,5 @@ namespace Alumnos_Tutorias.Tests
             };
         }
 
-        static string Lee(string sql)
-        {
-            using (SqlConnection c = new SqlConnection(Ui.Cadena))
-            {
-                c.Open();
-                return Convert.ToString(new SqlCommand(sql, c).ExecuteScalar());
-            }
-        }
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.Data.SqlClient;
 using System.Drawing;
 using System.Linq;
@@ -71,15 +72,7 @@ namespace Alumnos_Tutorias.Tests
         /// <summary>Los renglones de la consulta, su primera columna, separados por comas.</summary>
         static string Lista(string sql, params SqlParameter[] parametros)
         {
-            using (SqlConnection c = new SqlConnection(Ui.Cadena))
-            using (SqlCommand q = new SqlCommand(sql, c))
-            {
-                q.Parameters.AddRange(parametros);
-                c.Open();
-                List<string> l = new List<string>();
-                using (SqlDataReader d = q.ExecuteReader()) while (d.Read()) l.Add(d[0].ToString());
-                return string.Join(",", l);
-            }
+            return string.Join(",", Ui.Consulta(sql, parametros).Rows.Cast<DataRow>().Select(r => r[0].ToString()));
         }
 
         /// <summary>Las entrevistas del alumno en el periodo actual (las del anterior tienen más de 60 días), "número:tipo" en orden.</summary>

@@ -45,7 +45,7 @@ namespace Alumnos_Tutorias.Tests
                     Assert.Equal(2, textos.Count);
                     Assert.StartsWith("Escriba la generación inicial y la final con cuatro dígitos", textos[1]);
                 }
-                Assert.Equal("2", Lee("SELECT COUNT(*) FROM dbo.AlumnosTutoria_Verificacion").Rows[0][0].ToString());
+                Assert.Equal("2", Ui.Consulta("SELECT COUNT(*) FROM dbo.AlumnosTutoria_Verificacion").Rows[0][0].ToString());
             });
         }
 
@@ -68,10 +68,10 @@ namespace Alumnos_Tutorias.Tests
                 Periodo(f, 1);
                 Periodo(f, 0);
 
-                DataTable filas = Lee("SELECT clave_unica, numero_entrevista, tipo_entrevista FROM dbo.AlumnosTutoria WHERE ConclusionesRecomenaciones LIKE 'Entrevista liberada autom%' ORDER BY clave_unica");
+                DataTable filas = Ui.Consulta("SELECT clave_unica, numero_entrevista, tipo_entrevista FROM dbo.AlumnosTutoria WHERE ConclusionesRecomenaciones LIKE 'Entrevista liberada autom%' ORDER BY clave_unica");
                 Assert.Equal(new[] { "250003:3:2", "250004:3:2", "250005:3:2", "250008:3:2", "250010:3:2", "250011:3:2" },
                     filas.Rows.Cast<DataRow>().Select(r => r[0] + ":" + r[1] + ":" + r[2]));
-                Assert.Equal("1", Lee("SELECT COUNT(*) FROM dbo.AlumnosTutoriaEstatus WHERE clave_unica = 250011").Rows[0][0].ToString());
+                Assert.Equal("1", Ui.Consulta("SELECT COUNT(*) FROM dbo.AlumnosTutoriaEstatus WHERE clave_unica = 250011").Rows[0][0].ToString());
                 // 1 individual + la liberada, más la falta de la 2ª que el trabajo 21 puso al abrir
                 string alumno = Tarjeta(f, "exListBoxAlumnos", "250003");
                 Assert.Contains("Entrevistas:░2    (Individual = 1, Grupal Tutor = 0, Grupal General = 1)▓", alumno);
@@ -120,8 +120,8 @@ namespace Alumnos_Tutorias.Tests
         {
             ComboBox periodo = Ui.Campo<ComboBox>(f, "comboBoxPeriodo");
             periodo.SelectedIndex = indice;
-            string[] timers = { "timerPeriodo", "timerCargaProfesoresDesdePeriodos", "timerTerminaCargaProfesor", "timerCargaAlumnos_DesdeCambioProfesor", "timerTerminaCargaAlumnos" };
-            Ui.Espera(() => Ui.Campo<TextBox>(f, "textBoxPeriodo").Text == periodo.Text && timers.All(t => !Ui.Campo<Timer>(f, t).Enabled));
+            Ui.Espera(() => Ui.Campo<TextBox>(f, "textBoxPeriodo").Text == periodo.Text);
+            Ui.Quieta(f);
         }
 
         static string Tarjeta(FormAlumnosTutorias f, string lista, string id)
@@ -129,11 +129,5 @@ namespace Alumnos_Tutorias.Tests
             return Ui.Campo<exListBox>(f, lista).Items.Cast<exListBoxItem>().Single(i => i.Id == id).Detalles;
         }
 
-        static DataTable Lee(string sql)
-        {
-            DataTable tabla = new DataTable();
-            new SqlDataAdapter(sql, Ui.Cadena).Fill(tabla);
-            return tabla;
-        }
     }
 }

@@ -15,20 +15,9 @@ namespace Alumnos_Tutorias.Tests
         // Tab 1: selects the student under its tutor and opens its referrals (tab 3).
         static string VerCanalizaciones(FormAlumnosTutorias f, string tutor, string alumno)
         {
-            exListBox tutores = Ui.Campo<exListBox>(f, "exListBoxProfesores"), alumnos = Ui.Campo<exListBox>(f, "exListBoxAlumnos");
-            Quieta(f);
-            tutores.SelectedIndex = tutores.Items.Cast<exListBoxItem>().ToList().FindIndex(i => i.Id == tutor);
-            Quieta(f);
-            alumnos.SelectedIndex = alumnos.Items.Cast<exListBoxItem>().ToList().FindIndex(i => i.Id == alumno);
+            Ui.EligeAlumno(f, tutor, alumno);
             Ui.Campo<Button>(f, "buttonVerCanalizaciones").PerformClick();
             return Reporte(f);
-        }
-
-        // The load chain goes on after the wait panel hides (the tutors reload after the absence fill-in).
-        static void Quieta(FormAlumnosTutorias f)
-        {
-            var timers = typeof(FormAlumnosTutorias).GetFields(BindingFlags.Instance | BindingFlags.NonPublic).Where(c => c.FieldType == typeof(Timer));
-            Ui.Espera(() => timers.All(t => !((Timer)t.GetValue(f)).Enabled));
         }
 
         static string Reporte(FormAlumnosTutorias f)
@@ -41,7 +30,7 @@ namespace Alumnos_Tutorias.Tests
         // Tab 2: the referred listing, and a double-click on the student's row (the Clave Única cell).
         static DataGridViewRow AtiendeDesdeListado(FormAlumnosTutorias f, string alumno)
         {
-            Quieta(f);
+            Ui.Quieta(f);
             Ui.Campo<Button>(f, "buttonListadoAlumnos").PerformClick();
             Ui.Campo<RadioButton>(f, "radioButtonCanalizados").Checked = true;
             Ui.Campo<Button>(f, "buttonGenararListado").PerformClick();
@@ -53,14 +42,6 @@ namespace Alumnos_Tutorias.Tests
             return fila;
         }
 
-        static object Dato(string sql)
-        {
-            using (SqlConnection c = new SqlConnection(Ui.Cadena))
-            {
-                c.Open();
-                return new SqlCommand(sql, c).ExecuteScalar();
-            }
-        }
 
         [Fact]
         public void CoordinadorVeLasCanalizacionesDelPeriodoConLaPsicologicaRestringida()
@@ -140,8 +121,8 @@ namespace Alumnos_Tutorias.Tests
                 Ui.Campo<TextBox>(f, "textBoxRespuestaCanalizacion").Text = texto;
                 Assert.Equal(new[] { "Se ha actualizado la información correctamente." },
                     Ui.Responde(() => Ui.Campo<Button>(f, "buttonGuardarRespuestaCanalizacion").PerformClick()));
-                Assert.Equal(texto, Dato("SELECT RespuestaCanalizacion FROM dbo.AlumnosTutoria_Canalizacion WHERE clave_unica = 250010"));
-                Assert.Equal(DateTime.Today, ((DateTime)Dato("SELECT fechaRespuesta FROM dbo.AlumnosTutoria_Canalizacion WHERE clave_unica = 250010")).Date);
+                Assert.Equal(texto, Ui.Valor("SELECT RespuestaCanalizacion FROM dbo.AlumnosTutoria_Canalizacion WHERE clave_unica = 250010"));
+                Assert.Equal(DateTime.Today, ((DateTime)Ui.Valor("SELECT fechaRespuesta FROM dbo.AlumnosTutoria_Canalizacion WHERE clave_unica = 250010")).Date);
                 Assert.Equal(texto, ((ComboboxItem)Ui.Campo<ComboBox>(f, "comboBoxRespXEntrevista").SelectedItem).Value);
                 Assert.Equal(Color.LightGreen, fila.Cells["ClaveUnica"].Style.BackColor);
                 ReportViewer visor = Ui.Campo<ReportViewer>(f, "reportViewerCanalizacion");
@@ -159,16 +140,16 @@ namespace Alumnos_Tutorias.Tests
                 AtiendeDesdeListado(f, "250001");
                 Reporte(f);
                 string fecha = "SELECT fechaRespuesta FROM dbo.AlumnosTutoria_Canalizacion WHERE clave_unica = 250001 AND clave_tipo_apoyo = 1";
-                object antes = Dato(fecha);
+                object antes = Ui.Valor(fecha);
                 TextBox respuesta = Ui.Campo<TextBox>(f, "textBoxRespuestaCanalizacion");
                 Button guardar = Ui.Campo<Button>(f, "buttonGuardarRespuestaCanalizacion");
                 respuesta.Text = "Asesorías de Cálculo martes y jueves.";
                 Ui.Responde(() => guardar.PerformClick());
-                Assert.Equal(antes, Dato(fecha));
+                Assert.Equal(antes, Ui.Valor(fecha));
                 respuesta.Text = "";
                 Ui.Responde(() => guardar.PerformClick());
-                Assert.Equal(DBNull.Value, Dato(fecha));
-                Assert.Equal(DBNull.Value, Dato("SELECT RespuestaCanalizacion FROM dbo.AlumnosTutoria_Canalizacion WHERE clave_unica = 250001 AND clave_tipo_apoyo = 3"));
+                Assert.Equal(DBNull.Value, Ui.Valor(fecha));
+                Assert.Equal(DBNull.Value, Ui.Valor("SELECT RespuestaCanalizacion FROM dbo.AlumnosTutoria_Canalizacion WHERE clave_unica = 250001 AND clave_tipo_apoyo = 3"));
             });
         }
 
@@ -179,7 +160,7 @@ namespace Alumnos_Tutorias.Tests
             {
                 Ui.RecargaBase();
                 FormAlumnosTutorias f = Ui.Abre("COORDINACIONTUTORIA", "COORDTUTORIAS");
-                Quieta(f);
+                Ui.Quieta(f);
                 Ui.Campo<Button>(f, "buttonListadoAlumnos").PerformClick();
                 Ui.Campo<RadioButton>(f, "radioButtonAlumnos").Checked = true;
                 Ui.Responde(() => Ui.Campo<Button>(f, "buttonGenararListado").PerformClick(),
@@ -195,7 +176,7 @@ namespace Alumnos_Tutorias.Tests
                 Assert.Contains("DataSetFirmas (" + g.Rows.Count + " renglones)", reporte);
                 foreach (DataGridViewRow r in g.Rows)
                     Assert.Contains(r.Cells["ClaveUnica"].Value + " | " + r.Cells["Nombre"].Value, reporte);
-                Assert.Equal(g.Rows.Count, Convert.ToInt32(Dato("SELECT COUNT(*) FROM dbo.Impresion_Tutorias_ListadoDeAlumnos WHERE numero_entrevistas = 2")));
+                Assert.Equal(g.Rows.Count, Convert.ToInt32(Ui.Valor("SELECT COUNT(*) FROM dbo.Impresion_Tutorias_ListadoDeAlumnos WHERE numero_entrevistas = 2")));
             });
         }
     }

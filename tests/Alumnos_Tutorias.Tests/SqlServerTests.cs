@@ -16,17 +16,8 @@ namespace Alumnos_Tutorias.Tests
         static readonly int A = Hoy.Month >= 8 ? Hoy.Year : Hoy.Year - 1;
         static readonly string Ciclo = A + "-" + (A + 1), Per = Hoy.Month >= 8 ? "S1" : "S2";
 
-        static DataTable Consulta(string sql, params SqlParameter[] ps)
-        {
-            DataTable t = new DataTable();
-            SqlDataAdapter a = new SqlDataAdapter(sql, Ui.Cadena);
-            a.SelectCommand.Parameters.AddRange(ps);
-            a.Fill(t);
-            return t;
-        }
-
         static string Filas(string sql, params SqlParameter[] ps) =>
-            string.Join(";", Consulta(sql, ps).Rows.Cast<DataRow>().Select(r => string.Join(",", r.ItemArray)));
+            string.Join(";", Ui.Consulta(sql, ps).Rows.Cast<DataRow>().Select(r => string.Join(",", r.ItemArray)));
 
         static int Ejecuta(string sql, params SqlParameter[] ps)
         {
@@ -85,7 +76,7 @@ namespace Alumnos_Tutorias.Tests
         public void FotografiaSeLeeComoBytes()
         {
             // obtenDatosDeProfesores: 2001 tiene un PNG de 8x8; 2002 no, e ISNULL da el BMP de 1x1.
-            var t = Consulta("SELECT rpe_profesor, ISNULL(fotografia, CAST(0x424d42000000000000003e0000002800000001000000010000000100010000000000040000000000000000000000000000000000000000000000ffffff008000000000 as varbinary(max))) AS fotografia  FROM dbo.Profesores WHERE rpe_profesor IN(2001,2002) ORDER BY 1");
+            var t = Ui.Consulta("SELECT rpe_profesor, ISNULL(fotografia, CAST(0x424d42000000000000003e0000002800000001000000010000000100010000000000040000000000000000000000000000000000000000000000ffffff008000000000 as varbinary(max))) AS fotografia  FROM dbo.Profesores WHERE rpe_profesor IN(2001,2002) ORDER BY 1");
             Assert.Equal(new[] { new Size(8, 8), new Size(1, 1) }, t.Rows.Cast<DataRow>().Select(r => new Bitmap(new MemoryStream((byte[])r["fotografia"])).Size));
         }
 
@@ -111,7 +102,7 @@ namespace Alumnos_Tutorias.Tests
             Assert.Equal(1, Ejecuta("INSERT INTO dbo.AlumnosTutoria_Verificacion(clave_ciclo_escolar, periodo, generacion_inicial, generacion_final, entrevistas_liberadas, fecha_registro)" +
                 " VALUES(@ciclo, 'S1', @n, 2030, @liberadas, @fecha)", p("@ciclo", "2030-2031"), p("@n", 2025),
                 new SqlParameter("@liberadas", SqlDbType.VarChar, 50) { Value = DBNull.Value }, p("@fecha", fecha)));
-            Assert.Equal(new object[] { 2025, DBNull.Value, fecha }, Consulta("SELECT TOP (1) generacion_inicial, entrevistas_liberadas, fecha_registro" +
+            Assert.Equal(new object[] { 2025, DBNull.Value, fecha }, Ui.Consulta("SELECT TOP (1) generacion_inicial, entrevistas_liberadas, fecha_registro" +
                 " FROM dbo.AlumnosTutoria_Verificacion WHERE clave_ciclo_escolar = @ciclo AND generacion_final > @n ORDER BY id DESC", p("@ciclo", "2030-2031"), p("@n", 2025)).Rows[0].ItemArray);
             Assert.Equal("2001", Filas("SELECT rpe_profesor FROM dbo.Profesores WHERE apellido_paterno = @ap", p("@ap", "GARCÍA")));
         }

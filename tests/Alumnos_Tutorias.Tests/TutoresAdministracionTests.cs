@@ -11,11 +11,6 @@ namespace Alumnos_Tutorias.Tests
     /// <summary>Job 10: agregar tutor, cambiar su supervisor y quitarlo (FormSupervisorTutor).</summary>
     public class TutoresAdministracionTests
     {
-        static int Valor(string sql)
-        {
-            using (SqlConnection c = new SqlConnection(Ui.Cadena)) { c.Open(); return System.Convert.ToInt32(new SqlCommand(sql, c).ExecuteScalar()); }
-        }
-
         static string Tutores(FormAlumnosTutorias f)
         {
             return string.Join(",", Ui.Campo<exListBox>(f, "exListBoxProfesores").Items.Cast<exListBoxItem>().Select(i => i.Id));
@@ -41,18 +36,6 @@ namespace Alumnos_Tutorias.Tests
             return f;
         }
 
-        /// <summary>
-        /// Ui.Responde que además desecha las ventanas contestadas mientras la principal vive: en Mono el
-        /// finalizador de un diálogo no desechado quita su dueño ya desechado y tumba el proceso.
-        /// </summary>
-        static List<string> Responde(Action accion, params Action<Form>[] respuestas)
-        {
-            List<Form> vistas = new List<Form>();
-            List<string> textos = Ui.Responde(accion, respuestas.Select(r => (Action<Form>)(d => { vistas.Add(d); r(d); })).ToArray());
-            vistas.ForEach(d => d.Dispose());
-            return textos;
-        }
-
         static void Clic(Form f, string boton)
         {
             Ui.Campo<Button>(f, boton).PerformClick();
@@ -65,13 +48,13 @@ namespace Alumnos_Tutorias.Tests
             Ui.Run(() =>
             {
                 FormAlumnosTutorias f = Abre("1003", "2003");
-                Responde(() => Clic(f, "buttonAgregarTutor"), d =>
+                Ui.Responde(() => Clic(f, "buttonAgregarTutor"), d =>
                 {
                     Elige(Ui.Campo<ListBox>(d, "listBoxProfesores"), "2005");
                     Elige(Ui.Campo<ComboBox>(d, "comboBoxSupervisor"), "1003");
                     Clic(d, "buttonGuardar");
                 });
-                Assert.Equal(1003, Valor("SELECT rpe_profesor_supervisor FROM dbo.ProfesoresTutoresxSupervisor WHERE rpe_profesor_tutor = 2005"));
+                Assert.Equal(1003, Convert.ToInt32(Ui.Valor("SELECT rpe_profesor_supervisor FROM dbo.ProfesoresTutoresxSupervisor WHERE rpe_profesor_tutor = 2005")));
                 Ui.Espera(() => Tutores(f) == "2003,2005");
                 Assert.Equal("2005", TutorSeleccionado(f));
             });
@@ -84,13 +67,13 @@ namespace Alumnos_Tutorias.Tests
             Ui.Run(() =>
             {
                 FormAlumnosTutorias f = Abre("1003", "2003");
-                Responde(() => Clic(f, "buttonCambiarSupervisor"), d =>
+                Ui.Responde(() => Clic(f, "buttonCambiarSupervisor"), d =>
                 {
                     Elige(Ui.Campo<ComboBox>(d, "comboBoxSupervisor"), "1002");
                     Clic(d, "buttonGuardar");
                 });
-                Assert.Equal(1002, Valor("SELECT rpe_profesor_supervisor FROM dbo.ProfesoresTutoresxSupervisor WHERE rpe_profesor_tutor = 2003"));
-                Assert.Equal(0, Valor("SELECT COUNT(*) FROM dbo.Alumnos WHERE tutor_academico = 2003 AND Supervisor_Tutoria <> 1002"));
+                Assert.Equal(1002, Convert.ToInt32(Ui.Valor("SELECT rpe_profesor_supervisor FROM dbo.ProfesoresTutoresxSupervisor WHERE rpe_profesor_tutor = 2003")));
+                Assert.Equal(0, Convert.ToInt32(Ui.Valor("SELECT COUNT(*) FROM dbo.Alumnos WHERE tutor_academico = 2003 AND Supervisor_Tutoria <> 1002")));
                 // La ventana pasa al nuevo supervisor y su lista muestra al tutor seleccionado.
                 ComboBox supervisores = Ui.Campo<ComboBox>(f, "comboBoxSupervisor");
                 Ui.Espera(() => Tutores(f) == "2001,2002,2003");
@@ -108,9 +91,9 @@ namespace Alumnos_Tutorias.Tests
                 FormAlumnosTutorias f = Abre("1002", "2001,2002");
                 Ui.Campo<exListBox>(f, "exListBoxProfesores").SelectedIndex = 1;
                 Ui.Pausa();
-                var textos = Responde(() => Clic(f, "buttonQuitarTutor"), d => Clic(d, "buttonGuardar"), Ui.Con(DialogResult.Yes));
+                var textos = Ui.Responde(() => Clic(f, "buttonQuitarTutor"), d => Clic(d, "buttonGuardar"), Ui.Con(DialogResult.Yes));
                 Assert.Contains("HERNÁNDEZ", textos[1]);
-                Assert.Equal(0, Valor("SELECT COUNT(*) FROM dbo.ProfesoresTutoresxSupervisor WHERE rpe_profesor_tutor = 2002"));
+                Assert.Equal(0, Convert.ToInt32(Ui.Valor("SELECT COUNT(*) FROM dbo.ProfesoresTutoresxSupervisor WHERE rpe_profesor_tutor = 2002")));
                 Ui.Espera(() => Tutores(f) == "2001");
             });
         }
@@ -123,7 +106,7 @@ namespace Alumnos_Tutorias.Tests
             {
                 FormAlumnosTutorias f = Abre("1002", "2001,2002");
                 // Agregar: sin profesor, luego con profesor pero sin supervisor; después Cancelar.
-                var textos = Responde(() => Clic(f, "buttonAgregarTutor"), d =>
+                var textos = Ui.Responde(() => Clic(f, "buttonAgregarTutor"), d =>
                 {
                     Clic(d, "buttonGuardar");
                     Elige(Ui.Campo<ListBox>(d, "listBoxProfesores"), "2005");
@@ -134,10 +117,10 @@ namespace Alumnos_Tutorias.Tests
                 Assert.Contains("profesor(a) que será tutor", textos[1]);
                 Assert.Contains("supervisor", textos[2]);
                 // Quitar respondiendo No.
-                textos = Responde(() => Clic(f, "buttonQuitarTutor"), d => { Clic(d, "buttonGuardar"); Clic(d, "buttonCancelar"); }, Ui.Con(DialogResult.No));
+                textos = Ui.Responde(() => Clic(f, "buttonQuitarTutor"), d => { Clic(d, "buttonGuardar"); Clic(d, "buttonCancelar"); }, Ui.Con(DialogResult.No));
                 Assert.Contains("GARCÍA", textos[1]);
-                Assert.Equal(4, Valor("SELECT COUNT(*) FROM dbo.ProfesoresTutoresxSupervisor"));
-                Assert.Equal(0, Valor("SELECT COUNT(*) FROM dbo.ProfesoresTutoresxSupervisor WHERE rpe_profesor_tutor = 2005"));
+                Assert.Equal(4, Convert.ToInt32(Ui.Valor("SELECT COUNT(*) FROM dbo.ProfesoresTutoresxSupervisor")));
+                Assert.Equal(0, Convert.ToInt32(Ui.Valor("SELECT COUNT(*) FROM dbo.ProfesoresTutoresxSupervisor WHERE rpe_profesor_tutor = 2005")));
                 Ui.Pausa();
                 Assert.Equal("2001,2002", Tutores(f));
             });

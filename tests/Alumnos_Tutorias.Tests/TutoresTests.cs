@@ -17,14 +17,7 @@ namespace Alumnos_Tutorias.Tests
 
         static DataTable Consulta(string sql, params object[] valores)
         {
-            DataTable t = new DataTable();
-            using (SqlConnection c = new SqlConnection(Ui.Cadena))
-            using (SqlDataAdapter a = new SqlDataAdapter(sql, c))
-            {
-                for (int i = 0; i < valores.Length; i++) a.SelectCommand.Parameters.AddWithValue("@p" + i, valores[i]);
-                a.Fill(t);
-            }
-            return t;
+            return Ui.Consulta(sql, valores.Select((v, i) => new SqlParameter("@p" + i, v)).ToArray());
         }
 
         static string Lista(DataTable t)
@@ -48,16 +41,6 @@ namespace Alumnos_Tutorias.Tests
             Ui.Pausa(300);
             cambio();
             Ui.Espera(condicion);
-        }
-
-        /// <summary>Selects the tutor's card and then the student, as clicks in both lists do.</summary>
-        static exListBoxItem EligeAlumno(FormAlumnosTutorias f, string tutor, string alumno)
-        {
-            exListBox profesores = Ui.Campo<exListBox>(f, "exListBoxProfesores");
-            Cambia(() => profesores.SelectedIndex = profesores.Items.IndexOf(Item(f, "exListBoxProfesores", tutor)), () => Item(f, "exListBoxAlumnos", alumno) != null);
-            exListBox alumnos = Ui.Campo<exListBox>(f, "exListBoxAlumnos");
-            alumnos.SelectedIndex = alumnos.Items.IndexOf(Item(f, "exListBoxAlumnos", alumno));
-            return (exListBoxItem)alumnos.SelectedItem;
         }
 
         static bool Muestra(FormAlumnosTutorias f, string alumno, string texto)
@@ -194,7 +177,7 @@ namespace Alumnos_Tutorias.Tests
                 Assert.Contains("250004", Ids(f));
 
                 // 250006 and 250007 have every interview; only 250006 answered the period's survey.
-                EligeAlumno(f, "2002", "250007");
+                Ui.EligeAlumno(f, "2002", "250007");
                 Assert.Contains("Estatus Tutoría:░Falta encuesta▓", Item(f, "exListBoxAlumnos", "250007").Detalles);
                 Assert.Contains("Estatus Tutoría:░Ya se puede liberar▓", Item(f, "exListBoxAlumnos", "250006").Detalles);
             });
@@ -212,10 +195,10 @@ namespace Alumnos_Tutorias.Tests
                     .Rows.Cast<DataRow>().Select(r => ((DateTime)r[0]).ToString("dd/MM/yyyy")).ToArray();
                 Action dobleClic = () => Ui.Llama(alumnos, "OnMouseDoubleClick", new MouseEventArgs(MouseButtons.Left, 2, 20, 20, 0));
 
-                EligeAlumno(f, "2001", "250001");
+                Ui.EligeAlumno(f, "2001", "250001");
                 Assert.Equal(new[] { "1°   " + fechas[0] + "   Individual (Presencial)\r\n2°   " + fechas[1] + "   Grupal General (Conferencia)\r\n3°   " + fechas[2] + "   Individual (Presencial)\r\n" },
                     Ui.Responde(dobleClic, Ui.Con(DialogResult.OK)));
-                EligeAlumno(f, "2001", "250004");
+                Ui.EligeAlumno(f, "2001", "250004");
                 Assert.Matches(@"^1°   \d\d/\d\d/\d{4}   Falta\r\n$", Ui.Responde(dobleClic, Ui.Con(DialogResult.OK)).Single());
             });
         }
@@ -230,13 +213,13 @@ namespace Alumnos_Tutorias.Tests
                 Button liberar = Ui.Campo<Button>(f, "buttonLiberarAlumnos");
                 const string estatus = "SELECT a.Verifica_tutoria, x.clave_estatus_tutoria FROM dbo.Alumnos a INNER JOIN dbo.AlumnosTutoriaEstatus x ON x.clave_unica = a.clave_unica" + Actual + "WHERE a.clave_unica = @p0";
 
-                EligeAlumno(f, "2002", "250006");
+                Ui.EligeAlumno(f, "2002", "250006");
                 Assert.Equal("Liberar Alumno", liberar.Text);
                 Assert.Equal(new[] { "¿Estás seguro que quieres Liberar de sus Tutorías al Alumno seleccionado?" }, Ui.Responde(liberar.PerformClick, Ui.Con(DialogResult.Yes)));
                 Ui.Espera(() => Muestra(f, "250006", "Estatus Tutoría:░Liberado▓"));
                 Assert.Equal("1-1", Lista(Consulta(estatus, 250006)));
 
-                EligeAlumno(f, "2001", "250002");
+                Ui.EligeAlumno(f, "2001", "250002");
                 Assert.Equal("Poner \"No Liberado\"", liberar.Text);
                 Assert.Equal(new[] { "¿Estás seguro que quieres cambiar el Estatus del Alumno seleccionado a No Liberado?" }, Ui.Responde(liberar.PerformClick, Ui.Con(DialogResult.Yes)));
                 Ui.Espera(() => Muestra(f, "250002", "Estatus Tutoría:░Falta 1 entrevista▓"));
@@ -251,7 +234,7 @@ namespace Alumnos_Tutorias.Tests
             Ui.Run(() =>
             {
                 FormAlumnosTutorias f = Ui.Abre("SUPERVISORESTUTORIA", "SUPTUTORIAS1");
-                EligeAlumno(f, "2002", "250005");
+                Ui.EligeAlumno(f, "2002", "250005");
                 Ui.Responde(Ui.Campo<Button>(f, "buttonLiberarAlumnos").PerformClick, Ui.Con(DialogResult.Yes));
                 // Career 2 is area 1: with 0 the row misses the joins of the lists (checked before the
                 // reload, which would then recurse in cargaAlumnos looking for the preselected student).
@@ -268,7 +251,7 @@ namespace Alumnos_Tutorias.Tests
             {
                 FormAlumnosTutorias f = Ui.Abre("SUPERVISORESTUTORIA", "SUPTUTORIAS1");
                 Button asistencia = Ui.Campo<Button>(f, "buttonAsistencia");
-                EligeAlumno(f, "2001", "250003");
+                Ui.EligeAlumno(f, "2001", "250003");
                 Assert.Equal("Poner falta 2º", asistencia.Text);
                 asistencia.PerformClick();
                 Ui.Espera(() => Muestra(f, "250003", "Faltas asignadas:░1▓"));
@@ -280,7 +263,7 @@ namespace Alumnos_Tutorias.Tests
                 f.Close();
 
                 f = Ui.Abre("SUPERVISORESTUTORIA", "PSICOTUTORIAS");
-                EligeAlumno(f, "2004", "250011");
+                Ui.EligeAlumno(f, "2004", "250011");
                 Assert.Equal("Poner falta 1º", Ui.Campo<Button>(f, "buttonAsistencia").Text);
                 Assert.Equal(new[] { "El/La alumno(a): NÚÑEZ ORTEGA DIEGO, no tiene materias inscritas en el periodo:" + Ui.Campo<ComboBox>(f, "comboBoxPeriodo").Items[0] + "." },
                     Ui.Responde(Ui.Campo<Button>(f, "buttonAsistencia").PerformClick, Ui.Con(DialogResult.OK)));

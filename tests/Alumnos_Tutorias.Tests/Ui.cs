@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
+using System.Data;
+using System.Data.SqlClient;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -79,7 +81,48 @@ namespace Alumnos_Tutorias.Tests
             FormAlumnosTutorias f = grupo_real == null ? new FormAlumnosTutorias(Cadena, grupo, usuario) : new FormAlumnosTutorias(Cadena, grupo, usuario, grupo_real);
             f.Show();
             Espera(() => f.IsDisposed || !Campo<Panel>(f, "panelEspera").Visible);
+            Quieta(f);
             return f;
+        }
+
+        /// <summary>
+        /// Waits until none of the form's timers is running: the load chain goes on after the wait
+        /// panel hides (the tutors reload after the absence fill-in).
+        /// </summary>
+        public static void Quieta(Form f)
+        {
+            List<System.Windows.Forms.Timer> timers = f.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic)
+                .Where(c => c.FieldType == typeof(System.Windows.Forms.Timer)).Select(c => (System.Windows.Forms.Timer)c.GetValue(f)).ToList();
+            Espera(() => f.IsDisposed || timers.All(t => !t.Enabled));
+        }
+
+        /// <summary>Selects the tutor's card and then the student, as clicks in both lists do.</summary>
+        public static exListBoxItem EligeAlumno(FormAlumnosTutorias f, string tutor, string alumno)
+        {
+            exListBox tutores = Campo<exListBox>(f, "exListBoxProfesores"), alumnos = Campo<exListBox>(f, "exListBoxAlumnos");
+            Quieta(f);
+            tutores.SelectedIndex = tutores.Items.Cast<exListBoxItem>().ToList().FindIndex(i => i.Id == tutor);
+            Quieta(f);
+            alumnos.SelectedIndex = alumnos.Items.Cast<exListBoxItem>().ToList().FindIndex(i => i.Id == alumno);
+            return (exListBoxItem)alumnos.SelectedItem;
+        }
+
+        /// <summary>Reads the database the program works on.</summary>
+        public static DataTable Consulta(string sql, params SqlParameter[] parametros)
+        {
+            DataTable tabla = new DataTable();
+            using (SqlDataAdapter adaptador = new SqlDataAdapter(sql, Cadena))
+            {
+                adaptador.SelectCommand.Parameters.AddRange(parametros);
+                adaptador.Fill(tabla);
+            }
+            return tabla;
+        }
+
+        public static object Valor(string sql, params SqlParameter[] parametros)
+        {
+            DataTable tabla = Consulta(sql, parametros);
+            return tabla.Rows.Count == 0 ? null : tabla.Rows[0][0];
         }
 
         /// <summary>Pumps the UI thread's messages until the condition holds.</summary>
@@ -134,6 +177,7 @@ namespace Alumnos_Tutorias.Tests
         public static List<string> Responde(Action accion, params Action<Form>[] respuestas)
         {
             List<string> textos = new List<string>();
+            List<Form> contestadas = new List<Form>();
             HashSet<Form> abiertas = new HashSet<Form>(Application.OpenForms.Cast<Form>());
             int siguiente = 0;
             System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 150 };
@@ -142,6 +186,7 @@ namespace Alumnos_Tutorias.Tests
                 Form nueva = Application.OpenForms.Cast<Form>().FirstOrDefault(f => !abiertas.Contains(f) && f.Visible);
                 if (nueva == null) return;
                 abiertas.Add(nueva);
+                contestadas.Add(nueva);
                 textos.Add(Texto(nueva));
                 // Answered after the tick returns: Mono does not tick a timer again while its
                 // handler sits in a modal loop (a click that opens another message box).
@@ -151,6 +196,9 @@ namespace Alumnos_Tutorias.Tests
             timer.Start();
             try { accion(); }
             finally { timer.Stop(); timer.Dispose(); }
+            // Disposed while their owner lives: under Mono the finalizer of a dialog the program
+            // left undisposed detaches it from an owner already gone, and that ends the process.
+            contestadas.ForEach(d => d.Dispose());
             return textos;
         }
 
