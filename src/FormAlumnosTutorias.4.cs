@@ -158,6 +158,7 @@ namespace Alumnos_Tutorias
           }
         }
       }
+      labelAlumnosListado.Text = "Lista de Alumnos: " + dataGridViewListado.Rows.Count.ToString();
     }
 
     private void obtenColorEstadoCanalizacion(string clave_unica, DataTable cana_atendidas, ref Color color_clave_unica, ref bool puede_ver_cana)

@@ -100,6 +100,7 @@ namespace Alumnos_Tutorias.Tests
                 revisada.SelectedIndex = 2;
                 Assert.Equal("250001,250002,250006,250007,250009", Genera(f, "Cumple"));
                 Assert.Equal("Núm.\n5", Tabla(f).Columns["Num"].HeaderText);
+                Assert.Equal("Lista de Alumnos: 5", Ui.Campo<Label>(f, "labelAlumnosListado").Text);
                 // Tras el relleno de faltas de la coordinación, a estos les falta sólo la 3ª.
                 Assert.Equal("250003,250004,250005,250008,250010", Genera(f, "NoCumple"));
                 Assert.Equal("3", revisada.Text);
