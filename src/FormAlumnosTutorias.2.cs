@@ -23,7 +23,9 @@ namespace Alumnos_Tutorias
             string rpes = obtenRPEsDeProfesores(supervisor_tutoria);
 
 
+            limpiaImagenesListBox(exListBoxProfesores, obtenFotoListadoPorDefecto());
             exListBoxProfesores.Items.Clear();
+            limpiaImagenesListBox(exListBoxAlumnos, obtenFotoListadoPorDefecto());
             exListBoxAlumnos.Items.Clear();
             buttonVerCanalizaciones.Visible = buttonCambiarTutor.Visible = buttonLiberarAlumnos.Visible = buttonAsistencia.Visible = false;
             tomaPeriodoSeleccionadoEnComboBoxPeriodo();
@@ -143,12 +145,12 @@ namespace Alumnos_Tutorias
 
             DataTable tabla = new DataTable();
             consultaDatos(ref tabla, select);
+            GENERACIONES_ACTIVAS = "";
             if (tabla.Rows.Count > 0)
             {
                 int inicial = Convert.ToInt32(tabla.Rows[0]["generacion_inicial"].ToString());
                 int final = Convert.ToInt32(tabla.Rows[0]["generacion_final"].ToString()); 
 
-                GENERACIONES_ACTIVAS = "";
                 for (int g = inicial; g <= final; g++)
                     GENERACIONES_ACTIVAS += g.ToString() + ",";
 
@@ -551,6 +553,7 @@ namespace Alumnos_Tutorias
             if (cargaOtroIndice)
             {
                 HACER_CAMBIO_AUTOMATICOS = false;
+                comboBoxMuestraAlumnos.SelectedIndex = 2;
                 cargaAlumnos(rpe_profesor, clave_ciclo_escolar, periodo,
                                     carreras, NumeroDeEntrevistasAlSemestre,
                                     claves_alumnos_x_profesor_todos, claves_alumnos_x_profesor_registrados, claves_alumnos_x_profesor_no_registrados);

@@ -56,7 +56,15 @@ namespace Alumnos_Tutorias
                 for (int i = 0; i < DatosDeFotos.Rows.Count; i++)
                 {
                     DataRow d = DatosDeFotos.Rows[i];
-                    miniaturas[d["clave_unica"].ToString()] = creaMiniaturaListado((byte[])d["fotografia"]);
+                    try
+                    {
+                        miniaturas[d["clave_unica"].ToString()] = creaMiniaturaListado((byte[])d["fotografia"]);
+                    }
+                    catch (ArgumentException)
+                    {
+                        // A stored photo that is not a readable image leaves that student's
+                        // default picture in place.
+                    }
                 }
 
                 // If the form is already gone, BeginInvoke cannot be used, so the thumbnails are
@@ -142,7 +150,7 @@ namespace Alumnos_Tutorias
                 g.SmoothingMode = SmoothingMode.HighQuality;
 
                 // Image.FromStream throws if the bytes are not a readable image. That exception
-                // escapes this method and the worker delegate.
+                // escapes this method; the worker delegate catches it.
                 using (MemoryStream ms = new MemoryStream(bytes_foto))
                 {
                     using (Image img = Image.FromStream(ms))
@@ -531,10 +539,9 @@ namespace Alumnos_Tutorias
                 try
                 {
                     // The current tutor and student are remembered so they can be selected again
-                    // after the reload. If nothing is selected, the cast or .Id throws, and the
-                    // reload is skipped without notice.
-                    this.PRESELECCIONA_RPE_TUTOR = ((exListBoxItem)this.exListBoxProfesores.SelectedItem).Id;
-                    this.PRESELECCIONA_CLAVE_UNICA = ((exListBoxItem)this.exListBoxAlumnos.SelectedItem).Id;
+                    // after the reload; with nothing selected there is nothing to remember.
+                    this.PRESELECCIONA_RPE_TUTOR = (this.exListBoxProfesores.SelectedItem == null) ? "" : ((exListBoxItem)this.exListBoxProfesores.SelectedItem).Id;
+                    this.PRESELECCIONA_CLAVE_UNICA = (this.exListBoxAlumnos.SelectedItem == null) ? "" : ((exListBoxItem)this.exListBoxAlumnos.SelectedItem).Id;
 
                     //Tenemos ya todo lo que se necesita para lanzar las consultas de actualización y selección automática de un item, la carga de alumnos se lanza a través del timer.
                     this.timerCargaAlumnos_DesdeCambioProfesor.Start();

@@ -259,6 +259,7 @@ namespace Alumnos_Tutorias
             else {
                 if (form.ELIMINADO == "Bien") cargaProfesores((comboBoxSupervisor.SelectedItem as ComboboxItem).Value.ToString(), CARRERAS);
             }
+            form.Dispose();
         }
 
         private void obtenClavesUnicasParaListado(ref string claves_unicas_registradas, ref string claves_unicas_no_registradas,string num_entrevista) {

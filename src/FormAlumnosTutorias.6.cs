@@ -174,7 +174,7 @@ namespace Alumnos_Tutorias
             {
                 this.insertaEntrevistaFalta(this.CLAVE_CICLO_ESCOLAR, this.PERIODO, clave_unica, n_entrevista);
                 this.insertaEstatusAlumno(clave_unica);
-                this.PRESELECCIONA_RPE_TUTOR = ((exListBoxItem)this.exListBoxProfesores.SelectedItem).Id;
+                this.PRESELECCIONA_RPE_TUTOR = (this.exListBoxProfesores.SelectedItem == null) ? "" : ((exListBoxItem)this.exListBoxProfesores.SelectedItem).Id;
                 this.PRESELECCIONA_CLAVE_UNICA = clave_unica;
                 this.panelEspera.Visible = true;
             }
@@ -279,7 +279,7 @@ namespace Alumnos_Tutorias
 
         private void insertaEntrevistaFalta(string clave_ciclo_escolar, string periodo, string clave_unica, string n_entrevista)
         {
-            string cadenaComandos = " INSERT INTO AlumnosTutoria (clave_unica, numero_entrevista, clave_ciclo_escolar, periodo, clave_tutor, fecha_realizacion, InduccionAdaptacion, RendimientoAcademico, PsicologicoEmocional, SocialAfectivo, NecesidadAtencionTutorial, ReporteMaterias, Compromisos, ConclusionesRecomenaciones, AcuerdosParaMejorar, InformeDeAvances, clave_tipo_apoyo, otro_tipo_apoyo, tipo_entrevista, tipo_evento)  VALUES (" + clave_unica + ", " + n_entrevista + ", '" + clave_ciclo_escolar + "', '" + periodo + "', " + ((exListBoxItem)this.exListBoxProfesores.SelectedItem).Id + ", GETDATE(), 'El alumno faltó a ésta Entrevista', '', '', '', 'El alumno faltó a ésta Entrevista', '', '', 'El alumno faltó a ésta Entrevista', '', '', 0, '', 4, 0); ";
+            string cadenaComandos = " INSERT INTO AlumnosTutoria (clave_unica, numero_entrevista, clave_ciclo_escolar, periodo, clave_tutor, fecha_realizacion, InduccionAdaptacion, RendimientoAcademico, PsicologicoEmocional, SocialAfectivo, NecesidadAtencionTutorial, ReporteMaterias, Compromisos, ConclusionesRecomenaciones, AcuerdosParaMejorar, InformeDeAvances, clave_tipo_apoyo, otro_tipo_apoyo, tipo_entrevista, tipo_evento)  VALUES (" + clave_unica + ", " + n_entrevista + ", '" + clave_ciclo_escolar + "', '" + periodo + "', (SELECT tutor_academico FROM dbo.Alumnos WHERE clave_unica = " + clave_unica + "), GETDATE(), 'El alumno faltó a ésta Entrevista', '', '', '', 'El alumno faltó a ésta Entrevista', '', '', 'El alumno faltó a ésta Entrevista', '', '', 0, '', 4, 0); ";
             DataTable dataTable = new DataTable();
             this.consultaDatos(ref dataTable, cadenaComandos);
         }

@@ -123,7 +123,7 @@ namespace Alumnos_Tutorias
             {
                 string claves = obtenClavesUnicasDeAlumnosParaChecarEntrevistas(rpe_profesor);
 
-                int num_alumnos_con_entrevista_que_se_debe_ver = claves.Split(',').Length;
+                int num_alumnos_con_entrevista_que_se_debe_ver = (claves == "") ? 0 : claves.Split(',').Length;
 
                 ALUMNOS_PARA_RELLENER_CON_FALTAS = "";
                 ALUMNOS_PARA_RELLENER_CON_FALTAS_PREGUNTAR = "";
@@ -204,7 +204,7 @@ namespace Alumnos_Tutorias
             {
                 cadenaLlegaParaInsertar = ALUMNOS_PARA_RELLENER_CON_FALTAS;
             }
-            ALUMNOS_PARA_RELLENER_CON_FALTAS = ALUMNOS_PARA_RELLENER_CON_FALTAS.Substring(ALUMNOS_PARA_RELLENER_CON_FALTAS.IndexOf(',') + 1);
+            ALUMNOS_PARA_RELLENER_CON_FALTAS = (ALUMNOS_PARA_RELLENER_CON_FALTAS.IndexOf(',') < 0) ? "" : ALUMNOS_PARA_RELLENER_CON_FALTAS.Substring(ALUMNOS_PARA_RELLENER_CON_FALTAS.IndexOf(',') + 1);
 
             string[] alumnos_by_entrevista = cadenaLlegaParaInsertar.Split('-');
             insertaFaltaAsignada(alumnos_by_entrevista[0], alumnos_by_entrevista[1]);

@@ -116,7 +116,7 @@ namespace Alumnos_Tutorias
             }
         }
 
-        [System.ComponentModel.DefaultValue(97)]
+        [System.ComponentModel.DefaultValue(93)]
         public int ItemHeight
         {
             get { return itemHeight; }
@@ -391,6 +391,13 @@ namespace Alumnos_Tutorias
             if (disposing && components != null)
             {
                 components.Dispose();
+            }
+            if (disposing)
+            {
+                fontTitle.Dispose();
+                fontDetails.Dispose();
+                textFormatTitle.Dispose();
+                textFormatDetails.Dispose();
             }
             base.Dispose(disposing);
         }

@@ -57,6 +57,14 @@ namespace Alumnos_Tutorias.Tests
                 Ui.Responde(() => Boton(f, "buttonBuscarAlumno").PerformClick(), Escoge("250006"));
                 Ui.Espera(() => Sel(f, "exListBoxProfesores") == "2002" && Sel(f, "exListBoxAlumnos") == "250006");
                 Assert.Equal("1002", ((ComboboxItem)Ui.Campo<ComboBox>(f, "comboBoxSupervisor").SelectedItem).Value.ToString());
+
+                // A student of the tutor who is not under LIBERADOS is shown under POR LIBERAR.
+                ComboBox muestra = Ui.Campo<ComboBox>(f, "comboBoxMuestraAlumnos");
+                muestra.SelectedIndex = 1;
+                Ui.Quieta(f);
+                Ui.Responde(() => Boton(f, "buttonBuscarAlumno").PerformClick(), Escoge("250003"));
+                Ui.Espera(() => Sel(f, "exListBoxProfesores") == "2001" && Sel(f, "exListBoxAlumnos") == "250003");
+                Assert.Equal(2, muestra.SelectedIndex);
             });
         }
 

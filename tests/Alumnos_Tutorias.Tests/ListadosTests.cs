@@ -222,6 +222,8 @@ namespace Alumnos_Tutorias.Tests
                 Assert.Equal("", Entrevistas("250005"));
                 Assert.Equal(new[] { pregunta }, DobleClic(f, "250005", "ClaveUnica", Ui.Con(DialogResult.Yes)));
                 Assert.Equal("1:4,2:2", Entrevistas("250005"));
+                // La falta queda a nombre de su tutor (2002), no del elegido en la pestaña de tutores (2001).
+                Assert.Equal("2002", Lista("SELECT DISTINCT CONVERT(VARCHAR, clave_tutor) FROM dbo.AlumnosTutoria WHERE clave_unica = 250005"));
                 Assert.Equal(Color.LightGreen, Renglon(f, "250005").DefaultCellStyle.BackColor);
                 Assert.Equal("Se habló de hábitos de estudio y manejo del tiempo.|3", Grupales(2));
                 // Otro doble clic la quita; la falta queda.

@@ -107,6 +107,12 @@ namespace Alumnos_Tutorias.Tests
                 Assert.Contains("Alumnos:░4▓Liberados:░2▓Faltantes:░2▓", Item(f, "exListBoxProfesores", "2001").Detalles);
                 Assert.Contains("Alumnos:░3▓Liberados:░1▓Faltantes:░2▓", Item(f, "exListBoxProfesores", "2002").Detalles);
                 Ui.Espera(() => Muestra(f, "250001", "Estatus Tutoría:░Liberado▓"));
+
+                // A period with no verification row of its own counts every generation, not the range of the one before.
+                Consulta("DELETE FROM dbo.AlumnosTutoria_Verificacion WHERE id = 1");
+                Consulta("UPDATE dbo.AlumnosTutoria_Verificacion SET generacion_final = 2023 WHERE id = 2");
+                Cambia(() => periodos.SelectedIndex = 0, () => Item(f, "exListBoxProfesores", "2001").Detalles.Contains("Alumnos:░1▓"));
+                Cambia(() => periodos.SelectedIndex = 1, () => Item(f, "exListBoxProfesores", "2001").Detalles.Contains("Alumnos:░4▓"));
             });
         }
 
@@ -154,6 +160,7 @@ namespace Alumnos_Tutorias.Tests
         public void AlumnosDelTutorConFiltroFotosYFaltaEncuesta()
         {
             Ui.RecargaBase();
+            Consulta("UPDATE dbo.Alumnos SET fotografia = @p0 WHERE clave_unica = @p1", new byte[] { 1, 2, 3 }, 250003);
             Ui.Run(() =>
             {
                 FormAlumnosTutorias f = Ui.Abre("SUPERVISORESTUTORIA", "SUPTUTORIAS1");
@@ -167,6 +174,8 @@ namespace Alumnos_Tutorias.Tests
                 Ui.Espera(() => Item(f, "exListBoxAlumnos", "250001").Foto != porDefecto && Item(f, "exListBoxAlumnos", "250002").Foto != porDefecto);
                 Assert.NotEqual(Color.WhiteSmoke.ToArgb(), ((Bitmap)Item(f, "exListBoxAlumnos", "250001").Foto).GetPixel(32, 43).ToArgb());
                 Assert.Equal(Color.WhiteSmoke.ToArgb(), ((Bitmap)Item(f, "exListBoxAlumnos", "250002").Foto).GetPixel(32, 43).ToArgb());
+                // 250003's stored bytes are not an image: it keeps the default picture.
+                Assert.Same(porDefecto, Item(f, "exListBoxAlumnos", "250003").Foto);
 
                 ComboBox muestra = Ui.Campo<ComboBox>(f, "comboBoxMuestraAlumnos");
                 Cambia(() => muestra.SelectedIndex = 1, () => !Ids(f).Contains("250003"));
@@ -237,7 +246,7 @@ namespace Alumnos_Tutorias.Tests
                 Ui.EligeAlumno(f, "2002", "250005");
                 Ui.Responde(Ui.Campo<Button>(f, "buttonLiberarAlumnos").PerformClick, Ui.Con(DialogResult.Yes));
                 // Career 2 is area 1: with 0 the row misses the joins of the lists (checked before the
-                // reload, which would then recurse in cargaAlumnos looking for the preselected student).
+                // reload, which would then show the student under POR LIBERAR).
                 Assert.Equal("1-2-2015-2025-1", Lista(Consulta("SELECT x.clave_estatus_tutoria, x.clave_carrera, x.clave_plan_estudios, x.generacion, x.Clave_area_especializacion FROM dbo.AlumnosTutoriaEstatus x" + Actual + "WHERE x.clave_unica = @p0", 250005)));
                 Ui.Espera(() => Muestra(f, "250005", "Estatus Tutoría:░Liberado▓"));
             });
@@ -282,6 +291,14 @@ namespace Alumnos_Tutorias.Tests
                 Assert.Equal("250003-2,250004-1,250004-2,250005-1,250005-2", Lista(Consulta("SELECT x.clave_unica, x.numero_entrevista FROM dbo.AlumnosTutoria x" + Actual + "WHERE x.tipo_entrevista = 4 ORDER BY 1, 2")));
                 // 250005 had no status row: the fill-in adds it, with its career's area.
                 Assert.Equal("0-1", Lista(Consulta("SELECT x.clave_estatus_tutoria, x.Clave_area_especializacion FROM dbo.AlumnosTutoriaEstatus x" + Actual + "WHERE x.clave_unica = @p0", 250005)));
+                // Each absence is stored under the student's own tutor, not the one selected.
+                Assert.Equal("2002", Lista(Consulta("SELECT DISTINCT x.clave_tutor FROM dbo.AlumnosTutoria x" + Actual + "WHERE x.clave_unica = @p0", 250005)));
+                f.Close();
+
+                // With nobody enrolled in the period there is nobody to fill in.
+                Consulta("DELETE FROM dbo.AlumnosInscripciones");
+                f = Ui.Abre("COORDINACIONTUTORIA", "COORDTUTORIAS");
+                Assert.Equal("5", Lista(Consulta("SELECT COUNT(*) FROM dbo.AlumnosTutoria x" + Actual + "WHERE x.tipo_entrevista = 4")));
             });
         }
 
@@ -304,6 +321,18 @@ namespace Alumnos_Tutorias.Tests
 
                 Cambia(Ui.Campo<Button>(f, "buttonRellenarConFaltas").PerformClick, () => !pregunta.Visible && !Ui.Campo<Panel>(f, "panelEspera").Visible);
                 Assert.Equal("250003-2,250004-1,250004-2", Lista(Consulta(faltas)));
+                f.Close();
+
+                // 250005 back: its 1st interview is filled in first, then the 2nd is confirmed; each absence is stored once.
+                Consulta("UPDATE dbo.AlumnosCarreras SET clave_estatus = '1' WHERE clave_unica = @p0", 250005);
+                Consulta("DELETE FROM dbo.AlumnosTutoria WHERE tipo_entrevista = 4 AND fecha_realizacion > DATEADD(dd, -1, GETDATE())");
+                f = new FormAlumnosTutorias(Ui.Cadena, "COORDINACIONTUTORIA", "COORDTUTORIAS");
+                f.Show();
+                Ui.Espera(() => Ui.Campo<Label>(f, "labelRellenarM").Text == "1" && !Ui.Campo<Panel>(f, "panelRellenarFaltas").Visible);
+                pregunta = Ui.Campo<Panel>(f, "panelRellenarConFaltas");
+                Ui.Campo<Button>(f, "buttonRellenarConFaltas").PerformClick();
+                Ui.Espera(() => !pregunta.Visible && !Ui.Campo<Panel>(f, "panelEspera").Visible);
+                Assert.Equal("250003-2,250004-1,250004-2,250005-1,250005-2", Lista(Consulta(faltas)));
             });
         }
     }
