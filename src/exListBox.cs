@@ -1,475 +1,412 @@
 using System;
-using System.Collections;
-using System.Collections.Generic;
+using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using System.Drawing;
-
 
 namespace Alumnos_Tutorias
 {
     /// <summary>
-    /// Object representativo de un Item que se coloca en la coleccion de Items de un objeto ListBox
+    /// The designer uses this as the event it wires up when the control is double-clicked.
     /// </summary>
-    public class exListBoxItem
+    [System.ComponentModel.DefaultEvent("SelectedIndexChanged")]
+    public class exListBox : UserControl
     {
-        private string id;
-        private Image foto;
-        private string caso;
-        private string detalles;
-        private string nombre;
+        private readonly VScrollBar barraVertical;
+        private readonly exListBoxObjectCollection items;
+        private readonly exListBoxSelectedCollection selectedItems;
+        private Size imageSize;
+        private StringFormat textFormatTitle;
+        private StringFormat textFormatDetails;
+        private Font fontTitle;
+        private Font fontDetails;
+        private int itemHeight;
+        private int selectedIndex;
+        private DrawMode drawMode;
+        private bool formattingEnabled;
+        private int scrollOffset;
 
-        private int numero;
-        public string claves_alumnos_x_profesor_todos, claves_alumnos_x_profesor_registrados, claves_alumnos_x_profesor_no_registrados;
-
-        //constructor
-        public exListBoxItem(int num, string _id, string _caso,string _detalles, Image _foto, string _nombre, string _claves_alumnos_x_profesor_todos, string _claves_alumnos_x_profesor_registrados, string _claves_alumnos_x_profesor_no_registrados)
+        public exListBox()
         {
-            id = _id;
-            caso = _caso;
-            detalles = _detalles;
-            foto = _foto;
-            nombre = _nombre;
-            numero = num;
-            claves_alumnos_x_profesor_todos = _claves_alumnos_x_profesor_todos;
-            claves_alumnos_x_profesor_registrados = _claves_alumnos_x_profesor_registrados;
-            claves_alumnos_x_profesor_no_registrados = _claves_alumnos_x_profesor_no_registrados;
+            InitializeComponent();
+            this.SetStyle(ControlStyles.UserPaint |
+                          ControlStyles.ResizeRedraw |
+                          ControlStyles.Selectable |
+                          ControlStyles.AllPaintingInWmPaint |
+                          ControlStyles.OptimizedDoubleBuffer, true);
+
+            this.TabStop = true;
+
+            items = new exListBoxObjectCollection(this);
+            selectedItems = new exListBoxSelectedCollection(this);
+            imageSize = new Size(65, 87);
+            // Row height is the image height plus the control's vertical margin, so the image fits
+            // inside the padded row.
+            itemHeight = imageSize.Height + this.Margin.Vertical;
+            selectedIndex = -1;
+            drawMode = DrawMode.OwnerDrawVariable;
+            formattingEnabled = true;
+
+            textFormatTitle = new StringFormat();
+            textFormatTitle.Alignment = StringAlignment.Far;
+            textFormatTitle.LineAlignment = StringAlignment.Near;
+
+            textFormatDetails = new StringFormat();
+            textFormatDetails.Alignment = StringAlignment.Near;
+            textFormatDetails.LineAlignment = StringAlignment.Near;
+            fontTitle = new Font("Calibri", 10, FontStyle.Regular);
+            fontDetails = new Font("Calibri", 9, FontStyle.Regular);
+
+            barraVertical = new VScrollBar();
+
+            barraVertical.Dock = DockStyle.Right;
+            barraVertical.SmallChange = 24;
+            barraVertical.LargeChange = itemHeight;
+            barraVertical.Scroll += barraVertical_Scroll;
+            this.Controls.Add(barraVertical);
+
+            this.BackColor = Color.WhiteSmoke;
+            this.ForeColor = Color.Black;
+
+            // With no items the maximum scroll is 0, so this hides the bar and sets its range
+            // before the first paint.
+            actualizaBarraScroll();
         }
 
-        #region Propiedades
-
-        public string Id
+        [System.ComponentModel.DesignerSerializationVisibility(System.ComponentModel.DesignerSerializationVisibility.Content)]
+        [System.ComponentModel.Browsable(false)]
+        public exListBoxObjectCollection Items
         {
-            get { return id; }
-            set { id = value; }
+            get { return items; }
         }
 
-        public string Caso
+        [System.ComponentModel.Browsable(false)]
+        public exListBoxSelectedCollection SelectedItems
         {
-            get { return caso; }
-            set { caso = value; }
+            get { return selectedItems; }
         }
 
-        public string Detalles
+        [System.ComponentModel.Browsable(false)]
+        public object SelectedItem
         {
-            get { return detalles; }
-            set { detalles = value; }
+            get { return selectedIndex >= 0 && selectedIndex < items.Count ? items[selectedIndex] : null; }
         }
 
-        public Image Foto
+        [System.ComponentModel.DefaultValue(-1)]
+        [System.ComponentModel.Browsable(false)]
+        public int SelectedIndex
         {
-            get { return foto; }
-            set { foto = value; }
-        }
-
-        public string Nombre
-        {
-            get { return nombre; }
-            set { nombre = value; }
-        }
-
-        #endregion
-
-        #region Metodos
-
-        #region drawItem
-        /// <summary>
-        /// Metodo para poder pintar el item en un ListBox/
-        /// </summary>
-        /// <param name="graphics">Cuadro para poder pintar</param>
-        /// <param name="bounds">Rectangulo del cuadro</param>
-        /// <param name="selected">Parametro si esta seleccionado o no el item</param>
-        /// <param name="margin">Margenes del item</param>
-        /// <param name="titleFont">Lleva el estilo de la fuente para el titulo</param>
-        /// <param name="detailsFont">Lleva el estilo de la fuente para los detalles</param>
-        /// <param name="imageSize">Lleva el tamaño de la imagen que se ingreso</param>
-        public void drawItem(Graphics graphics, Rectangle bounds, bool selected, Padding margin, Font titleFont, Font detailsFont, StringFormat aligmentTitle, StringFormat aligmentDetails, Size imageSize)
-        {
-            // The background is filled first because everything else is painted over it. The
-            // border is drawn 2 and 1 pixels short because DrawRectangle paints one pixel past the
-            // given width and height, and this keeps its right and bottom edges inside bounds.
-            if (selected)
-                graphics.FillRectangle(Brushes.Khaki, bounds);
-            else
-                graphics.FillRectangle(Brushes.WhiteSmoke, bounds);
-            //Aqui se muestra las lineas 
-            graphics.DrawRectangle(Pens.MediumBlue, bounds.X, bounds.Y, bounds.Width - 2, bounds.Height - 1);
-
-            if (Foto != null)
-                graphics.DrawImage(Foto, bounds.X + margin.Left, bounds.Y + margin.Top, imageSize.Width, imageSize.Height);
-
-            // Text starts after both margins plus the picture. For example, with bounds.X 0, Left
-            // and Right margins of 5 and an image width of 64, x is 0 + 10 + 64 = 74.
-            int x = bounds.X + margin.Horizontal + imageSize.Width;
-            int y = bounds.Y + margin.Top;
-            // With a bounds width of 500 and the same margin and image, the text width is 500 - 5
-            // - 64 - 10 = 421. The right margin is subtracted twice, once on its own and once
-            // inside Horizontal.
-            int widthDrawText = bounds.Width - margin.Right - imageSize.Width - margin.Horizontal;
-
-            // Only the exact text "Profesor" selects the teacher layout. Any other case, including
-            // null or a different capitalisation, is drawn as a student.
-            if(Caso=="Profesor")
-                DibujaProfesor(graphics, x, y, widthDrawText, titleFont, detailsFont, aligmentTitle, aligmentDetails);
-            else
-                DibujaAlumno(graphics, x, y, widthDrawText, titleFont, detailsFont, aligmentTitle, aligmentDetails);
-
-            // The focus rectangle is drawn last so it sits on top of the text and the picture.
-            if (selected)
-                ControlPaint.DrawFocusRectangle(graphics, bounds);
-        }
-
-        #endregion
-
-        #endregion
-
-        /// <summary>
-        /// The fields are laid out in rows 15 pixels apart, at y, y+15, y+30, y+45, y+60 and y+75,
-        /// with grey separator lines between them. The item needs about 93 pixels below the top
-        /// margin to show the last row.
-        /// </summary>
-        private void DibujaAlumno(Graphics g, int x, int y, int width, Font titleFont, Font detailsFont, StringFormat aligmentTitle, StringFormat aligmentDetails)
-        {
-            // Detalles must hold at least eleven fields separated by '▓', each a label and a value
-            // separated by '░'. Fewer fields, or a field without '░', throws
-            // IndexOutOfRangeException while painting, and a null Detalles throws
-            // NullReferenceException.
-            string[] datos = detalles.Split(separator: '▓');
-
-            // The row number is drawn 70 pixels left of the text start, in the picture and margin
-            // area. With x at 74 it lands at 4.
-            RectangleF rectDraw2 = new Rectangle(x - 70, y + 2, 27, 17);
-            g.DrawString(numero.ToString(), detailsFont, Brushes.Black, rectDraw2, aligmentDetails);
-
-            string[] datos1 = datos[0].Split(separator: '░');
-            RectangleF rectDraw = new Rectangle(x, y, 87, 18);
-            g.DrawString(datos1[0], titleFont, Brushes.RoyalBlue, rectDraw, aligmentTitle);
-            RectangleF rectTextDraw = new Rectangle(x + 87, y+2, 50, 18);
-            g.DrawString(datos1[1], detailsFont, Brushes.Black, rectTextDraw, aligmentDetails);
-
-            string[] datos2 = datos[1].Split(separator: '░');
-            RectangleF rectDraw2a = new Rectangle(x + 137, y, 60, 18);
-            g.DrawString(datos2[0], titleFont, Brushes.RoyalBlue, rectDraw2a, aligmentTitle);
-            RectangleF rectTextDraw2 = new Rectangle(x + 195, y+2, (width * 3), 18);
-            g.DrawString(datos2[1], detailsFont, Brushes.Black, rectTextDraw2, aligmentDetails);
-            g.DrawLine(Pens.LightGray, x, y + 16, x + width, y + 16);
-
-            string[] datos3 = datos[2].Split(separator: '░');
-            RectangleF rectDraw3a = new Rectangle(x, y + 15, 87, 18);
-            g.DrawString(datos3[0], titleFont, Brushes.RoyalBlue, rectDraw3a, aligmentTitle);
-            RectangleF rectTextDraw3 = new Rectangle(x + 87, y+16, 50, 18);
-            g.DrawString(datos3[1], detailsFont, Brushes.Black, rectTextDraw3, aligmentDetails);
-
-            string[] datos4 = datos[3].Split(separator: '░');
-            RectangleF rectDraw4a = new Rectangle(x + 144, y + 15, 50, 18);
-            g.DrawString(datos4[0], titleFont, Brushes.RoyalBlue, rectDraw4a, aligmentTitle);
-            // The status is upper-cased and trimmed before lookup, so "  inscrito " still counts
-            // as enrolled and is drawn in black.
-            Brush PintaEstatus = obtenColorDeEstatus(datos4[1].ToUpper().Trim());
-            RectangleF rectTextDraw4 = new Rectangle(x + 197, y+16, width, 18);
-            g.DrawString(datos4[1], detailsFont, PintaEstatus, rectTextDraw4, aligmentDetails);
-
-            g.DrawLine(Pens.LightGray, x, y + 30, x + width, y + 30);
-
-            string[] datos5 = datos[4].Split(separator: '░');
-            RectangleF rectDraw5a = new Rectangle(x, y + 30, 87, 18);
-            g.DrawString(datos5[0], titleFont, Brushes.RoyalBlue, rectDraw5a, aligmentTitle);
-            RectangleF rectTextDraw5 = new Rectangle(x + 87, y + 31, 50, 18);
-            g.DrawString(datos5[1], detailsFont, Brushes.Black, rectTextDraw5, aligmentDetails);
-
-            g.DrawLine(Pens.LightGray, x, y + 45, x + width, y + 45);
-
-            string[] datos6 = datos[5].Split(separator: '░');
-            RectangleF rectDraw6a = new Rectangle(x + 125, y + 30, 120, 18);
-            g.DrawString(datos6[0], titleFont, Brushes.RoyalBlue, rectDraw6a, aligmentTitle);
-            RectangleF rectTextDraw6 = new Rectangle(x + 245, y + 31, 50, 18);
-            g.DrawString(datos6[1], detailsFont, Brushes.Black, rectTextDraw6, aligmentDetails);
-
-            g.DrawLine(Pens.LightGray, x, y + 60, x + width, y + 60);
-
-            string[] datos7 = datos[6].Split(separator: '░');
-            RectangleF rectDraw7a = new Rectangle(x-4, y+45, 212, 18);
-            g.DrawString(datos7[0], titleFont, Brushes.RoyalBlue, rectDraw7a, aligmentDetails);
-            RectangleF rectTextDraw7 = new Rectangle(x + 87, y+46, width, 18);
-            g.DrawString(datos7[1], detailsFont, Brushes.Black, rectTextDraw7, aligmentDetails);
-
-            string[] datos8 = datos[7].Split(separator: '░');
-            RectangleF rectDraw8a = new Rectangle(x+148, y + 45, 212, 18);
-            g.DrawString(datos8[0], titleFont, Brushes.RoyalBlue, rectDraw8a, aligmentDetails);
-            RectangleF rectTextDraw8 = new Rectangle(x + 250, y+46, width, 18);
-            g.DrawString(datos8[1], detailsFont, Brushes.Black, rectTextDraw8, aligmentDetails);
-
-            string[] datos9 = datos[8].Split(separator: '░');
-            RectangleF rectDraw9a = new Rectangle(x, y + 60, 87, 18);
-            g.DrawString(datos9[0], titleFont, Brushes.RoyalBlue, rectDraw9a, aligmentTitle);
-            RectangleF rectTextDraw9 = new Rectangle(x + 87, y+61, 300, 18);
-            g.DrawString(datos9[1], detailsFont, Brushes.Black, rectTextDraw9, aligmentDetails);
-
-            string[] datos10 = datos[9].Split(separator: '░');
-            RectangleF rectDraw10a = new Rectangle(x-20, y + 75, 109, 18);
-            g.DrawString(datos10[0], titleFont, Brushes.RoyalBlue, rectDraw10a, aligmentTitle);
-            RectangleF rectTextDraw10 = new Rectangle(x + 87, y+77, 200, 18);
-            g.DrawString(datos10[1], detailsFont, Brushes.Black, rectTextDraw10, aligmentDetails);
-            g.DrawLine(Pens.LightGray, x, y + 76, x + width, y + 76);
-
-            string[] datos11 = datos[10].Split(separator: '░');
-            RectangleF rectDraw11a = new Rectangle(x + 169, y + 75, 87, 18);
-            g.DrawString(datos11[0], titleFont, Brushes.RoyalBlue, rectDraw11a, aligmentTitle);
-            // Unlike the enrolment status, this is an exact, case-sensitive match with no
-            // trimming, so "liberado" or "Liberado " stays black.
-            Brush PintaLiberado = datos11[1] == "Liberado" ? Brushes.Green : Brushes.Black;
-            RectangleF rectTextDraw11 = new Rectangle(x + 255, y+77, width, 18);
-            g.DrawString(datos11[1], detailsFont, PintaLiberado, rectTextDraw11, aligmentDetails);
-        }
-
-        private Brush obtenColorDeEstatus(string descripcion_estatus)
-        {
-            // Only these exact upper-case texts count as enrolled. Any other status, including an
-            // empty one, falls through to red.
-            if (descripcion_estatus == "INSCRITO"
-                            || descripcion_estatus == "INSCRITO (MOVILIDAD)"
-                            || descripcion_estatus == "INSCRITO (NO CURSA MATERIAS)"
-                            || descripcion_estatus == "NUEVO INGRESO"
-                            || descripcion_estatus == "INSCRITO (SERVICIO SOCIAL)"
-                            || descripcion_estatus == "INSCRITO (PRÁCTICAS PROFESIONALES)"
-                            || descripcion_estatus == "INSCRITO (CONDICIONADO)"
-                            || descripcion_estatus == "REINSCRIPCION")
-                return Brushes.Black;
-            return Brushes.Red;
-        }
-
-        /// <summary>
-        /// The teacher rows sit at y+3, y+23, y+43 and y+63. The last value box is 30 pixels tall
-        /// so it can hold two lines, which again needs about 93 pixels below the top margin.
-        /// </summary>
-        private void DibujaProfesor(Graphics g, int x, int y, int width, Font titleFont, Font detailsFont, StringFormat aligmentTitle, StringFormat aligmentDetails)
-        {
-            RectangleF rectDraw2 = new Rectangle(x - 70, y + 2, 27, 17);
-            g.DrawString(numero.ToString(), detailsFont, Brushes.Black, rectDraw2, aligmentDetails);
-
-            // The teacher layout reads the first six '▓' fields, each as label '░' value, and
-            // throws IndexOutOfRangeException if any is missing.
-            string[] datos = detalles.Split(separator: '▓');
-            string[] datos1 = datos[0].Split(separator: '░');
-            RectangleF rectDraw = new Rectangle(x, y+3, 70, 18);
-            g.DrawString(datos1[0], titleFont, Brushes.RoyalBlue, rectDraw, aligmentTitle);
-            RectangleF rectTextDraw = new Rectangle(x + 70, y+4, 70, 18);
-            g.DrawString(datos1[1], detailsFont, Brushes.Black, rectTextDraw, aligmentDetails);
-            g.DrawLine(Pens.LightGray, x, y + 18, x + width, y + 18);
-
-            string[] datos2 = datos[1].Split(separator: '░');
-            RectangleF rectDraw2a = new Rectangle(x, y + 23, 70, 18);
-            g.DrawString(datos2[0], titleFont, Brushes.RoyalBlue, rectDraw2a, aligmentTitle);
-            RectangleF rectTextDraw2 = new Rectangle(x + 70, y+24, (width * 3), 18);
-            g.DrawString(datos2[1], detailsFont, Brushes.Black, rectTextDraw2, aligmentDetails);
-            g.DrawLine(Pens.LightGray, x, y + 42, x + width, y + 42);
-
-            string[] datos3 = datos[2].Split(separator: '░');
-            RectangleF rectDraw3a = new Rectangle(x, y + 43, 70, 18);
-            g.DrawString(datos3[0], titleFont, Brushes.RoyalBlue, rectDraw3a, aligmentTitle);
-            RectangleF rectTextDraw3 = new Rectangle(x + 75, y+44, 70, 18);
-            g.DrawString(datos3[1], detailsFont, Brushes.Black, rectTextDraw3, aligmentDetails);
-
-            string[] datos4 = datos[3].Split(separator: '░');
-            RectangleF rectDraw4a = new Rectangle(x + 110, y + 43, 75, 18);
-            g.DrawString(datos4[0], titleFont, Brushes.RoyalBlue, rectDraw4a, aligmentTitle);
-            RectangleF rectTextDraw4 = new Rectangle(x + 190, y+44, 70, 18);
-            g.DrawString(datos4[1], detailsFont, Brushes.Black, rectTextDraw4, aligmentDetails);
-
-            string[] datos5 = datos[4].Split(separator: '░');
-            RectangleF rectDraw5a = new Rectangle(x + 225, y + 43, 75, 18);
-            g.DrawString(datos5[0], titleFont, Brushes.RoyalBlue, rectDraw5a, aligmentTitle);
-            RectangleF rectTextDraw5 = new Rectangle(x + 305, y+44, 75, 18);
-            g.DrawString(datos5[1], detailsFont, Brushes.Black, rectTextDraw5, aligmentDetails);
-
-            g.DrawLine(Pens.LightGray, x, y + 61, x + width, y + 61);
-            string[] datos6 = datos[5].Split(separator: '░');
-            RectangleF rectDraw6a = new Rectangle(x, y + 63, 85, 18);
-            g.DrawString(datos6[0], titleFont, Brushes.RoyalBlue, rectDraw6a, aligmentTitle);
-            RectangleF rectTextDraw6 = new Rectangle(x + 86, y+64, width - 85, 30);
-            g.DrawString(datos6[1], detailsFont, Brushes.Black, rectTextDraw6, aligmentDetails);
-        }
-    }
-
-    /// <summary>
-    /// Every change to the list calls owner.notificaItemsCambiaron after the inner list is updated,
-    /// so the owner redraws from the new contents.
-    /// </summary>
-    public class exListBoxObjectCollection : IList, ICollection, IEnumerable
-    {
-        private readonly exListBox owner;
-        private readonly List<object> innerList = new List<object>();
-
-        internal exListBoxObjectCollection(exListBox owner)
-        {
-            this.owner = owner;
-        }
-        #region Campos
-
-        public int Add(object value)
-        {
-            // Add always appends, so the new index is Count - 1.
-            innerList.Add(value);
-
-            // you need to notify the owner that it is required to redraw
-            owner.notificaItemsCambiaron();
-
-            // return the index of the new item
-            return innerList.Count - 1;
-        }
-
-        public void Clear()
-        {
-            innerList.Clear();
-
-            // you need to notify the owner that it is required to redraw
-            owner.notificaItemsCambiaron();
-        }
-
-        /// <summary>
-        /// Metodo para poder consultar si contiene cierto identificador de item
-        /// </summary>
-        public bool Contains(object value)
-        {
-            // This uses Equals. exListBoxItem does not override it, so two items with the same Id
-            // are still different entries.
-            return innerList.Contains(value);
-        }
-
-        public int IndexOf(object value)
-        {
-            return innerList.IndexOf(value);
-        }
-
-        public void Insert(int index, object value)
-        {
-            innerList.Insert(index, value);
-
-            // you need to notify the owner that it is required to redraw
-            owner.notificaItemsCambiaron();
-        }
-
-        public void Remove(object value)
-        {
-            // The owner is notified even when the value was not in the list and nothing was
-            // removed.
-            innerList.Remove(value);
-
-            // you need to notify the owner that it is required to redraw
-            owner.notificaItemsCambiaron();
-        }
-
-        public void RemoveAt(int index)
-        {
-            innerList.RemoveAt(index);
-
-            // you need to notify the owner that it is required to redraw
-            owner.notificaItemsCambiaron();
-        }
-
-        public object this[int index]
-        {
-            get { return innerList[index]; }
+            get { return selectedIndex; }
             set
             {
-                // Replacing an item goes through the same notification as Add, so changes made
-                // through the indexer are also redrawn.
-                innerList[index] = value;
+                // On an empty list, items.Count - 1 is -1, so any requested index collapses to -1
+                // (no selection).
+                int nuevoValor = value;
+                if (nuevoValor < -1) nuevoValor = -1;
+                if (nuevoValor >= items.Count) nuevoValor = items.Count - 1;
 
-                // you need to notify the owner that it is required to redraw
-                owner.notificaItemsCambiaron();
+                if (selectedIndex == nuevoValor)
+                    return;
+
+                selectedIndex = nuevoValor;
+                // Scrolling happens before the event fires, so handlers already see the new item
+                // in view.
+                aseguraElementoVisible(selectedIndex);
+                OnSelectedIndexChanged(EventArgs.Empty);
+                this.Invalidate();
             }
         }
 
-        public int Count
+        [System.ComponentModel.DefaultValue(93)]
+        public int ItemHeight
         {
-            get { return innerList.Count; }
+            get { return itemHeight; }
+            set
+            {
+                itemHeight = value < 1 ? 1 : value;
+                barraVertical.LargeChange = itemHeight;
+                actualizaBarraScroll();
+                this.Invalidate();
+            }
         }
 
-        public bool IsFixedSize
+        [System.ComponentModel.DefaultValue((typeof(DrawMode)), "OwnerDrawVariable")]
+        public DrawMode DrawMode
         {
-            get { return false; }
+            get { return drawMode; }
+            set
+            {
+                drawMode = value;
+            }
         }
 
-        public bool IsReadOnly
+        [System.ComponentModel.DefaultValue(true)]
+        public bool FormattingEnabled
         {
-            get { return false; }
+            get { return formattingEnabled; }
+            set
+            {
+                formattingEnabled = value;
+            }
         }
 
-        public void CopyTo(Array array, int index)
+        public event EventHandler DoubleClick;
+        public event EventHandler SelectedIndexChanged;
+
+        protected override void OnPaint(PaintEventArgs e)
         {
-            ((ICollection)innerList).CopyTo(array, index);
+            base.OnPaint(e);
+
+            e.Graphics.Clear(this.BackColor);
+            // The clip keeps rows from painting under the scroll bar when it is visible.
+            e.Graphics.SetClip(new Rectangle(0, 0, anchoAreaDibujo(), this.Height));
+
+            if (items.Count == 0)
+                return;
+
+            // For example, with itemHeight 97 and scrollOffset 150, drawing starts at item 1 with
+            // y = -53, so its top part is hidden.
+            int indiceVisibleInicial = scrollOffset / itemHeight;
+            int yInicial = -(scrollOffset % itemHeight);
+
+            int y = yInicial;
+
+            for (int i = indiceVisibleInicial; i < items.Count; i++)
+            {
+                Rectangle rectItem = new Rectangle(0, y, anchoAreaDibujo(), itemHeight);
+                if (rectItem.Top >= this.Height)
+                    break;
+
+                if (rectItem.Bottom > 0)
+                {
+                    // Entries that are not exListBoxItem still take a row but are left blank.
+                    exListBoxItem item = items[i] as exListBoxItem;
+                    if (item != null)
+                        item.drawItem(e.Graphics, rectItem, i == selectedIndex, this.Margin, fontTitle, fontDetails, textFormatTitle, textFormatDetails, imageSize);
+                }
+
+                y += itemHeight;
+            }
         }
 
-        public bool IsSynchronized
+        protected override void OnMouseWheel(MouseEventArgs e)
         {
-            get { return false; }
+            base.OnMouseWheel(e);
+            // One wheel notch reports a Delta of 120, and a positive delta scrolls up. Each notch
+            // moves max(12, itemHeight / 4) pixels, for example 24 for a height of 97.
+            int scrollAux = -(e.Delta / 120) * Math.Max(12, itemHeight / 4);
+            asignaScroll(scrollOffset + scrollAux);
         }
 
-        public object SyncRoot
+        protected override void OnMouseDown(MouseEventArgs e)
         {
-            get { return this; }
+            base.OnMouseDown(e);
+            // Taking focus on click lets the arrow and page keys work afterwards.
+            this.Focus();
+
+            int indice = indiceDesdePunto(e.Location);
+            if (indice >= 0)
+                SelectedIndex = indice;
         }
 
-        public IEnumerator GetEnumerator()
+        protected override void OnMouseDoubleClick(MouseEventArgs e)
         {
-            return innerList.GetEnumerator();
+            base.OnMouseDoubleClick(e);
+            if (DoubleClick != null)
+                DoubleClick(this, EventArgs.Empty);
         }
-
-        #endregion
-    }
-
-    /// <summary>
-    /// Coleccion para poder contener los items que se tengan seleccionados en el ListBox
-    /// </summary>
-    public class exListBoxSelectedCollection : ICollection
-    {
 
         /// <summary>
-        /// This collection stores nothing. It reads the owner's SelectedIndex and SelectedItem on
-        /// every call, so it holds at most one item.
+        /// These keys would otherwise go to dialog navigation and never reach OnKeyDown.
         /// </summary>
-        private readonly exListBox owner;
-
-        internal exListBoxSelectedCollection(exListBox owner)
+        protected override bool IsInputKey(Keys keyData)
         {
-            this.owner = owner;
-        }
-
-        public int Count
-        {
-            get
+            if (keyData == Keys.Up || keyData == Keys.Down || keyData == Keys.Next ||
+                keyData == Keys.Prior || keyData == Keys.Home || keyData == Keys.End)
             {
-                // A negative SelectedIndex means nothing is selected, so the count is 0. Otherwise
-                // it is 1.
-                return owner.SelectedIndex < 0 ? 0 : 1;
+                return true;
             }
+
+            return base.IsInputKey(keyData);
         }
 
-
-        public void CopyTo(Array array, int index)
+        protected override void OnKeyDown(KeyEventArgs e)
         {
-            // When nothing is selected, the target array is left untouched.
-            if (owner.SelectedIndex >= 0)
-                array.SetValue(owner.SelectedItem, index);
+            base.OnKeyDown(e);
+
+            if (items.Count == 0)
+                return;
+
+            // With no selection (-1), Down selects item 0.
+            if (e.KeyCode == Keys.Down && SelectedIndex < items.Count - 1)
+                SelectedIndex = SelectedIndex + 1;
+            else if (e.KeyCode == Keys.Up && SelectedIndex > 0)
+                SelectedIndex = SelectedIndex - 1;
+            else if (e.KeyCode == Keys.Home)
+                SelectedIndex = 0;
+            else if (e.KeyCode == Keys.End)
+                SelectedIndex = items.Count - 1;
+            else if (e.KeyCode == Keys.Next)
+                SelectedIndex = Math.Min(items.Count - 1, SelectedIndex + Math.Max(1, altoVisible() / itemHeight));
+            else if (e.KeyCode == Keys.Prior)
+                SelectedIndex = Math.Max(0, SelectedIndex - Math.Max(1, altoVisible() / itemHeight));
         }
 
-        public bool IsSynchronized
+        protected override void OnResize(EventArgs e)
         {
-            get { return false; }
+            base.OnResize(e);
+            actualizaBarraScroll();
         }
 
-        public object SyncRoot
+        public Rectangle GetItemRectangle(int index)
         {
-            get { return this; }
+            if (index < 0 || index >= items.Count)
+                return Rectangle.Empty;
+
+            // Items scrolled out of view return rectangles outside the client area, with negative
+            // or large Y.
+            int yy = index * itemHeight - scrollOffset;
+            return new Rectangle(0, yy, anchoAreaDibujo(), itemHeight);
         }
 
-        public System.Collections.IEnumerator GetEnumerator()
+        /// <summary>
+        /// The selection is clamped here without raising SelectedIndexChanged.
+        /// </summary>
+        internal void notificaItemsCambiaron()
         {
-            // Because this is an iterator, the selection is read on the first MoveNext, not when
-            // GetEnumerator is called.
-            if (owner.SelectedIndex >= 0)
-                yield return owner.SelectedItem;
+            if (selectedIndex >= items.Count)
+                selectedIndex = items.Count - 1;
+            if (items.Count == 0)
+                selectedIndex = -1;
+
+            actualizaBarraScroll();
+            this.Invalidate();
+        }
+
+        private int indiceDesdePunto(Point punto)
+        {
+            // Clicks on the scroll bar strip select nothing.
+            if (punto.X >= anchoAreaDibujo())
+                return -1;
+
+            int idx = (punto.Y + scrollOffset) / itemHeight;
+            return (idx >= 0 && idx < items.Count) ? idx : -1;
+        }
+
+        private void barraVertical_Scroll(object sender, ScrollEventArgs e)
+        {
+            asignaScroll(e.NewValue);
+        }
+
+        private void asignaScroll(int nuevoValor)
+        {
+            int maximo = maximoScroll();
+            if (nuevoValor < 0) nuevoValor = 0;
+            if (nuevoValor > maximo) nuevoValor = maximo;
+
+            if (scrollOffset == nuevoValor)
+                return;
+
+            scrollOffset = nuevoValor;
+
+            // When the call comes from the bar's own Scroll event, the value already matches and
+            // is not set again.
+            if (barraVertical.Value != nuevoValor)
+                barraVertical.Value = nuevoValor;
+
+            this.Invalidate();
+        }
+
+        private void actualizaBarraScroll()
+        {
+            int maximoScroll = this.maximoScroll();
+
+            // Whether the bar is visible also changes anchoAreaDibujo, so the row width shrinks
+            // when the bar appears.
+            barraVertical.Visible = maximoScroll > 0;
+            barraVertical.Minimum = 0;
+            barraVertical.LargeChange = Math.Max(1, altoVisible());
+            barraVertical.SmallChange = Math.Max(12, itemHeight / 4);
+            barraVertical.Maximum = Math.Max(0, contenidoTotal() - 1);
+
+            // A resize or item removal can leave the offset past the new end.
+            if (scrollOffset > maximoScroll)
+                scrollOffset = maximoScroll;
+
+            // A scroll bar can only reach Maximum - LargeChange + 1. For example, 5 rows of 97 in
+            // a 300-pixel control give Maximum 484 and LargeChange 300, so the top value is 185,
+            // which equals maximoScroll.
+            int max2 = scrollOffset;
+            if (max2 > barraVertical.Maximum - barraVertical.LargeChange + 1)
+                max2 = Math.Max(0, barraVertical.Maximum - barraVertical.LargeChange + 1);
+
+            barraVertical.Value = Math.Max(barraVertical.Minimum, Math.Min(max2, Math.Max(barraVertical.Minimum, barraVertical.Maximum)));
+        }
+
+        private void aseguraElementoVisible(int index)
+        {
+            if (index < 0 || index >= items.Count)
+                return;
+
+            int yini = index * itemHeight;
+            int yend = yini + itemHeight;
+
+            // The view scrolls the least amount needed. An item above the view goes to the top
+            // edge, and one below goes to the bottom edge.
+            if (yini < scrollOffset)
+                asignaScroll(yini);
+            else if (yend > scrollOffset + altoVisible())
+                asignaScroll(yend - altoVisible());
+        }
+
+        private int contenidoTotal()
+        {
+            return items.Count * itemHeight;
+        }
+
+        private int altoVisible()
+        {
+            // A height of at least 1 keeps LargeChange valid and the page-size division non-zero
+            // while the control is collapsed.
+            return Math.Max(1, this.Height);
+        }
+
+        private int anchoAreaDibujo()
+        {
+            return barraVertical.Visible ? this.Width - barraVertical.Width : this.Width;
+        }
+
+        private int maximoScroll()
+        {
+            return Math.Max(0, contenidoTotal() - altoVisible());
+        }
+
+        protected virtual void OnSelectedIndexChanged(EventArgs e)
+        {
+            if (SelectedIndexChanged != null)
+                SelectedIndexChanged(this, e);
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && components != null)
+            {
+                components.Dispose();
+            }
+            if (disposing)
+            {
+                fontTitle.Dispose();
+                fontDetails.Dispose();
+                textFormatTitle.Dispose();
+                textFormatDetails.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private System.ComponentModel.IContainer components = null;
+
+        private void InitializeComponent()
+        {
+            this.components = new System.ComponentModel.Container();
         }
     }
 }
