@@ -50,48 +50,48 @@ namespace Alumnos_Tutorias
 
 
                 // select que registra los tutores de alumnos activos en la generación asignada
-                DataTable cuentas1 = new DataTable();
-                DataTable cuentas2 = new DataTable();
+                DataTable alumnos_activos = new DataTable();
+                DataTable registros_tutoria = new DataTable();
 
 
 
                 DataTable nombres = new DataTable();
                 DataTable fotografias = new DataTable();
-                obtenDatosDeProfesores(rpes, ref cuentas1, ref cuentas2, ref nombres, ref fotografias);
+                obtenDatosDeProfesores(rpes, ref alumnos_activos, ref registros_tutoria, ref nombres, ref fotografias);
 
-                DataRow[] orderedArray = nombres.Select("", "apellido_paterno, apellido_materno, nombre");
+                DataRow[] profesores_ordenados = nombres.Select("", "apellido_paterno, apellido_materno, nombre");
 
                 //arma linea de profesores
                 string linea = "";
 
                 int INDEX_PRESELECCIONADO = -1;
                 int INDEX_PRESELECCIONADO_COMBO = -1;
-                for (int x = 0; x < orderedArray.Length; x++)
+                for (int x = 0; x < profesores_ordenados.Length; x++)
                 {
                     String nombreProfesor = "";
                     string claves_alumnos_x_profesor_todos = "";
                     string claves_alumnos_x_profesor_registrados = "";
                     string claves_alumnos_x_profesor_no_registrados = "";
-                    linea = armaLineaInfoProfesores(orderedArray[x], cuentas1, cuentas2, carreras, ref nombreProfesor, ref claves_alumnos_x_profesor_todos, ref claves_alumnos_x_profesor_registrados, ref claves_alumnos_x_profesor_no_registrados);
+                    linea = armaLineaInfoProfesores(profesores_ordenados[x], alumnos_activos, registros_tutoria, carreras, ref nombreProfesor, ref claves_alumnos_x_profesor_todos, ref claves_alumnos_x_profesor_registrados, ref claves_alumnos_x_profesor_no_registrados);
 
                     ComboboxItem item = new ComboboxItem();
                     item.Text = nombreProfesor;
-                    item.Value = orderedArray[x]["rpe_profesor"].ToString();
+                    item.Value = profesores_ordenados[x]["rpe_profesor"].ToString();
                     comboBoxTutor.Items.Add(item);
 
 
 
-                    MemoryStream Foto = new MemoryStream((Byte[])fotografias.Select(" rpe_profesor = " + orderedArray[x]["rpe_profesor"].ToString())[0]["fotografia"]);
+                    MemoryStream Foto = new MemoryStream((Byte[])fotografias.Select(" rpe_profesor = " + profesores_ordenados[x]["rpe_profesor"].ToString())[0]["fotografia"]);
 
-                    exListBoxProfesores.Items.Add(new exListBoxItem(x + 1, orderedArray[x]["rpe_profesor"].ToString(), "Profesor", linea, new Bitmap(Foto), nombreProfesor, claves_alumnos_x_profesor_todos, claves_alumnos_x_profesor_registrados, claves_alumnos_x_profesor_no_registrados));
+                    exListBoxProfesores.Items.Add(new exListBoxItem(x + 1, profesores_ordenados[x]["rpe_profesor"].ToString(), "Profesor", linea, new Bitmap(Foto), nombreProfesor, claves_alumnos_x_profesor_todos, claves_alumnos_x_profesor_registrados, claves_alumnos_x_profesor_no_registrados));
 
                     //PRESELECCIÓN DE REGISTRO AL PRESIONAR BTN ALUMNO
                     if (PRESELECCIONA_RPE_TUTOR != "")
-                        if (PRESELECCIONA_RPE_TUTOR == orderedArray[x]["rpe_profesor"].ToString())
+                        if (PRESELECCIONA_RPE_TUTOR == profesores_ordenados[x]["rpe_profesor"].ToString())
                             INDEX_PRESELECCIONADO = x;
 
                     if (PRESELECCIONA_RPE_TUTOR_COMBO != "")
-                        if (PRESELECCIONA_RPE_TUTOR_COMBO == orderedArray[x]["rpe_profesor"].ToString())
+                        if (PRESELECCIONA_RPE_TUTOR_COMBO == profesores_ordenados[x]["rpe_profesor"].ToString())
                             INDEX_PRESELECCIONADO_COMBO = x;
 
                 }
@@ -107,7 +107,7 @@ namespace Alumnos_Tutorias
                     {
                         var exItem = (exListBoxItem)exListBoxProfesores.Items[indexPreseleccionado];
                         cargaAlumnos(
-                            exItem.Id.ToString(),
+                            exItem.Id,
                             CLAVE_CICLO_ESCOLAR,
                             PERIODO,
                             CARRERAS,
@@ -179,7 +179,7 @@ namespace Alumnos_Tutorias
         }
         private void obtenDatosDeProfesores(
             string rpes,
-            ref DataTable cuentas1, ref DataTable cuentas2,
+            ref DataTable alumnos_activos, ref DataTable registros_tutoria,
             ref DataTable nombres, ref DataTable fotografias)
         {
             string condicion_generacion =
@@ -193,7 +193,7 @@ namespace Alumnos_Tutorias
                 " AND (dbo.AlumnosCarreras.clave_estatus IN ('1', '7', '11', '12', '13', '14', '16', '17', '18')) " + condicion_generacion +
                 " ORDER BY  apellido_paterno, apellido_materno, nombre, clave_unica ";
 
-            consultaDatos(ref cuentas1, selectProfesor);
+            consultaDatos(ref alumnos_activos, selectProfesor);
 
 
 
@@ -207,7 +207,7 @@ namespace Alumnos_Tutorias
                 " AND (dbo.AlumnosCarreras.activo = 1) " +
                 " AND (dbo.AlumnosCarreras.clave_estatus IN ('1', '7', '11', '12', '13', '14', '16', '17', '18')) " + condicion_generacion;
 
-            consultaDatos(ref cuentas2, selectCursoTutoria);
+            consultaDatos(ref registros_tutoria, selectCursoTutoria);
             //FIN obten registros de curso tutoria
 
             //nombre y fotografia profesores seleccionados
@@ -228,7 +228,7 @@ namespace Alumnos_Tutorias
         }
         private string armaLineaInfoProfesores(
             DataRow profesores,
-            DataTable cuentas1, DataTable cuentas2,
+            DataTable alumnos_activos, DataTable registros_tutoria,
             DataTable carreras,
             ref string nombre_profesor,
             ref string claves_alumnos_x_profesor_todos,
@@ -249,31 +249,31 @@ namespace Alumnos_Tutorias
             int Faltantes = 0;
 
             //Alumnos
-            DataRow[] array1 = cuentas1.Select("tutor_academico = " + profesores["rpe_profesor"].ToString());
-            Alum = array1.Length;
+            DataRow[] alumnos_del_tutor = alumnos_activos.Select("tutor_academico = " + profesores["rpe_profesor"].ToString());
+            Alum = alumnos_del_tutor.Length;
 
             string claves_unicas = "";
-            for (int x = 0; x < array1.Length; x++)
-                claves_unicas += array1[x]["clave_unica"].ToString() + ",";
+            for (int x = 0; x < alumnos_del_tutor.Length; x++)
+                claves_unicas += alumnos_del_tutor[x]["clave_unica"].ToString() + ",";
             claves_alumnos_x_profesor_todos = claves_unicas.TrimEnd(',');
             claves_unicas = "0," + claves_unicas + "0";
 
             //alumnos registrados
-            DataRow[] array2 = cuentas2.Select("clave_unica IN (" + claves_unicas + ")");
+            DataRow[] registrados_del_tutor = registros_tutoria.Select("clave_unica IN (" + claves_unicas + ")");
             ArrayList sumas_x_carrera = new ArrayList();
-            for (int x = 0; x < array2.Length; x++)
+            for (int x = 0; x < registrados_del_tutor.Length; x++)
             {
-                claves_alumnos_x_profesor_registrados += array2[x]["clave_unica"].ToString() + ",";
+                claves_alumnos_x_profesor_registrados += registrados_del_tutor[x]["clave_unica"].ToString() + ",";
 
                 //cuentas liberados
-                if (array2[x]["clave_estatus_tutoria"].ToString() == "1")
+                if (registrados_del_tutor[x]["clave_estatus_tutoria"].ToString() == "1")
                     Liberados += 1;
 
                 //elimina clave unica preexistente    1,2,3,4,
-                claves_unicas = claves_unicas.Replace("," + array2[x]["clave_unica"].ToString() + ",", ",");
+                claves_unicas = claves_unicas.Replace("," + registrados_del_tutor[x]["clave_unica"].ToString() + ",", ",");
 
 
-                sumasXcarrera(ref sumas_x_carrera, array2[x]["clave_carrera"].ToString());
+                sumasXcarrera(ref sumas_x_carrera, registrados_del_tutor[x]["clave_carrera"].ToString());
             }
             claves_alumnos_x_profesor_registrados = claves_alumnos_x_profesor_registrados.TrimEnd(',');
             claves_alumnos_x_profesor_no_registrados = claves_unicas.Trim('0').Trim(',');
@@ -366,8 +366,8 @@ namespace Alumnos_Tutorias
             for (; x < clave_dia_entrevistas.Rows.Count && x < 6; x++)
             {
                 string fechaInicial = clave_dia_entrevistas.Rows[x]["fecha_inicial"].ToString();
-                string[] AnoMesDiaInilci_s = fechaInicial.Split('/');
-                DateTime fechaIni = new DateTime(Convert.ToInt32(AnoMesDiaInilci_s[0]), Convert.ToInt32(AnoMesDiaInilci_s[1]), Convert.ToInt32(AnoMesDiaInilci_s[2]));
+                string[] AnoMesDiaInicial_s = fechaInicial.Split('/');
+                DateTime fechaIni = new DateTime(Convert.ToInt32(AnoMesDiaInicial_s[0]), Convert.ToInt32(AnoMesDiaInicial_s[1]), Convert.ToInt32(AnoMesDiaInicial_s[2]));
                 FECHAS_ENTREVISTAS_PROGRAMADAS[x, 0] = fechaIni;
 
                 string fechaFinal = clave_dia_entrevistas.Rows[x]["fecha_final"].ToString();

@@ -387,7 +387,7 @@ namespace Alumnos_Tutorias
             this.textBoxTitulo.TabIndex = 1;
             this.textBoxTitulo.Text = "LISTA DE TUTORES Y SUS ALUMNOS";
             this.textBoxTitulo.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
-            this.textBoxTitulo.Enter += new System.EventHandler(this.textBox1_Enter);
+            this.textBoxTitulo.Enter += new System.EventHandler(this.textBoxTitulo_Enter);
             // 
             // panel9
             // 

@@ -81,7 +81,7 @@ namespace Alumnos_Tutorias
                     // The version is checked again on the UI thread. The form may have closed, or
                     // a newer load may have started (VERSION_CARGA_FOTOS_ALUMNOS changed), after
                     // the pool thread finished. Stale thumbnails must be disposed, not shown.
-                    this.BeginInvoke((Delegate)(MethodInvoker)(() =>
+                    this.BeginInvoke((MethodInvoker)(() =>
                     {
                         //Si alguna operación de edición se ha ejecutado después de que se inició esta carga de fotografías, voy a detener el proceso y eliminar los datos de la tabla que contiene lo que se había cargado hasta el momento.
                         //Puedo tener varios casos en caso de error
@@ -178,20 +178,18 @@ namespace Alumnos_Tutorias
         Rectangle calculaRectanguloAjustado(Size tamano_original, Size tamano_destino)
         {
             //Me da una proporción de escala para su destino, si es mayor significa que es muy pequeño el origen comparado con el destino, si es menor, que es muy grande para ajustarse.
-            float proporcionX = (float)tamano_destino.Width / (float)tamano_original.Width;
-            float proporcionY = (float)tamano_destino.Height / (float)tamano_original.Height;
+            float proporcionX = (float)tamano_destino.Width / tamano_original.Width;
+            float proporcionY = (float)tamano_destino.Height / tamano_original.Height;
             // The smaller factor is used so that neither side overflows the destination. The same
             // rule also enlarges photos that are smaller than the destination.
             float proporcionParaAmpliar = (proporcionX < proporcionY) ? proporcionX : proporcionY;
 
-            // Despite its name, nuevoAlto holds the scaled width and nuevoAncho the scaled height.
-            // They are passed to Rectangle in that order.
-            int nuevoAlto = (int)((float)tamano_original.Width * proporcionParaAmpliar);
-            int nuevoAncho = (int)((float)tamano_original.Height * proporcionParaAmpliar);
+            int nuevoAncho = (int)(tamano_original.Width * proporcionParaAmpliar);
+            int nuevoAlto = (int)(tamano_original.Height * proporcionParaAmpliar);
             //-------------------
-            int xDestino = (tamano_destino.Width - nuevoAlto) / 2;//Entre el ancho de la imagen a escala para el destino y el ancho del destino me da un valor que multiplicado por 2 me indica cuanto es el margen que quedó de ambos lados entre el destino y la imagen
-            int yDestino = (tamano_destino.Height - nuevoAncho) / 2;//Entre la altura de la imagen a escala para el destino y la altura del destino me da un valor que multiplicado por 2 me indica cuanto es el margen que quedó de arriba y abajo entre el destino y la imagen
-            return new Rectangle(xDestino, yDestino, nuevoAlto, nuevoAncho);
+            int xDestino = (tamano_destino.Width - nuevoAncho) / 2;//Entre el ancho de la imagen a escala para el destino y el ancho del destino me da un valor que multiplicado por 2 me indica cuanto es el margen que quedó de ambos lados entre el destino y la imagen
+            int yDestino = (tamano_destino.Height - nuevoAlto) / 2;//Entre la altura de la imagen a escala para el destino y la altura del destino me da un valor que multiplicado por 2 me indica cuanto es el margen que quedó de arriba y abajo entre el destino y la imagen
+            return new Rectangle(xDestino, yDestino, nuevoAncho, nuevoAlto);
         }
 
         /// <summary>
@@ -415,7 +413,7 @@ namespace Alumnos_Tutorias
             label1.Focus();
         }
 
-        private void textBox1_Enter(object sender, EventArgs e)
+        private void textBoxTitulo_Enter(object sender, EventArgs e)
         {
             tabControlTutorias.Focus();
         }

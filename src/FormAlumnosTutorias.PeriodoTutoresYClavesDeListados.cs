@@ -22,8 +22,8 @@ namespace Alumnos_Tutorias
             
             string clave_unica=item.Id;
 
-            String rpe_tutor = ""; String cadena = "";
-            asignarTutorAcademico(clave_unica,ref rpe_tutor,ref cadena);
+            String rpe_tutor = ""; String rpe_supervisor = "";
+            asignarTutorAcademico(clave_unica,ref rpe_tutor,ref rpe_supervisor);
             PRESELECCIONA_RPE_TUTOR = rpe_tutor;
             PRESELECCIONA_CLAVE_UNICA = clave_unica;
             panelEspera.Visible = true;
@@ -207,14 +207,14 @@ namespace Alumnos_Tutorias
         {
             // Requires a professor to be selected in exListBoxProfesores.
             exListBoxItem itemSeleccionado = (exListBoxItem)exListBoxProfesores.SelectedItem; 
-            administraTutores("cambiar",itemSeleccionado.Id.ToString());
+            administraTutores("cambiar",itemSeleccionado.Id);
         }
 
         private void buttonQuitarTutor_Click(object sender, EventArgs e)
         {
             // Requires a professor to be selected in exListBoxProfesores.
             exListBoxItem itemSeleccionado= (exListBoxItem)exListBoxProfesores.SelectedItem;
-            administraTutores("quitar", itemSeleccionado.Id.ToString());
+            administraTutores("quitar", itemSeleccionado.Id);
         }
 
         private void administraTutores(string caso, string rpe_tutor) {
@@ -224,7 +224,7 @@ namespace Alumnos_Tutorias
             for (int n = 1; n < comboBoxSupervisor.Items.Count; ++n) {
                 ComboboxItem itemSuper = new ComboboxItem();
                 itemSuper.Value = (comboBoxSupervisor.Items[n] as ComboboxItem).Value.ToString();
-                itemSuper.Text = (comboBoxSupervisor.Items[n] as ComboboxItem).Text.ToString();
+                itemSuper.Text = (comboBoxSupervisor.Items[n] as ComboboxItem).Text;
                 l.Add(itemSuper);
             }
             FormSupervisorTutor form = new FormSupervisorTutor(CADENA_CONEXION, l, caso, rpe_tutor);

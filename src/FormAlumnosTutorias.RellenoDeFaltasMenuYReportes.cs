@@ -230,9 +230,9 @@ namespace Alumnos_Tutorias
             string clave_unica_alumno_posible = "";
             obtenClavesUnicasParaListado_Alumnos_SoloClaves(ref claves_alumnos,
                                                             ref clave_unica_alumno_posible,
-                                                            "%", // generacion
+                                                            "%", // rpe_supervisor
                                                             rpe_profesor,
-                                                            "%", // claveUnica
+                                                            "%", // carrera
                                                             "%");
 
             // Unimos ambas claves
@@ -417,7 +417,7 @@ namespace Alumnos_Tutorias
             for (int i = 0; i < comboBoxRespXEntrevista.Items.Count; i++)
             {
                 valor = (indiceSelec == i) ? textBoxRespuestaCanalizacion.Text.Trim().Replace("'", "''") : ((ComboboxItem)comboBoxRespXEntrevista.Items[i]).Value.ToString().Trim().Replace("'", "''");
-                numero_entrevista = ((ComboboxItem)comboBoxRespXEntrevista.Items[i]).Text.ToString().Split('°')[0].Trim();
+                numero_entrevista = ((ComboboxItem)comboBoxRespXEntrevista.Items[i]).Text.Split('°')[0].Trim();
 
                 if (valor != "")
                 {
@@ -468,8 +468,8 @@ namespace Alumnos_Tutorias
                         obtenCanalizacionesAtendidas(ref dataTableCanalizacionesDelAlumnoQuePuedeVerTutor);
 
                     Color color_obtenido = Color.White;
-                    bool si_hay_rojo_de_canalizacion_fuerte = false;
-                    obtenColorEstadoCanalizacion(clave_unica, dataTableCanalizacionesDelAlumnoQuePuedeVerTutor, ref color_obtenido, ref si_hay_rojo_de_canalizacion_fuerte);
+                    bool puede_ver_cana = false;
+                    obtenColorEstadoCanalizacion(clave_unica, dataTableCanalizacionesDelAlumnoQuePuedeVerTutor, ref color_obtenido, ref puede_ver_cana);
 
                     if (color_obtenido != Color.White)
                         dataGridViewListado.SelectedRows[0].Cells["ClaveUnica"].Style.BackColor = dataGridViewListado.SelectedRows[0].Cells["ClaveUnica"].Style.SelectionBackColor = color_obtenido;

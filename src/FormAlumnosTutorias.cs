@@ -695,7 +695,7 @@ namespace Alumnos_Tutorias
             {
                 this.CARGANDO_ALUMNOS = true;
                 var exItem = (exListBoxItem)this.exListBoxProfesores.SelectedItem;
-                cargaAlumnos(exItem.Id.ToString(), CLAVE_CICLO_ESCOLAR, PERIODO, CARRERAS, NUMERO_DE_ENTREVISTAS_AL_SEMESTRE,
+                cargaAlumnos(exItem.Id, CLAVE_CICLO_ESCOLAR, PERIODO, CARRERAS, NUMERO_DE_ENTREVISTAS_AL_SEMESTRE,
                     exItem.claves_alumnos_x_profesor_todos, exItem.claves_alumnos_x_profesor_registrados, exItem.claves_alumnos_x_profesor_no_registrados);
                 this.timerTerminaCargaAlumnos.Start();
             }

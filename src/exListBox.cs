@@ -264,8 +264,8 @@ namespace Alumnos_Tutorias
 
             // Items scrolled out of view return rectangles outside the client area, with negative
             // or large Y.
-            int yy = index * itemHeight - scrollOffset;
-            return new Rectangle(0, yy, anchoAreaDibujo(), itemHeight);
+            int y = index * itemHeight - scrollOffset;
+            return new Rectangle(0, y, anchoAreaDibujo(), itemHeight);
         }
 
         /// <summary>
@@ -335,11 +335,11 @@ namespace Alumnos_Tutorias
             // A scroll bar can only reach Maximum - LargeChange + 1. For example, 5 rows of 97 in
             // a 300-pixel control give Maximum 484 and LargeChange 300, so the top value is 185,
             // which equals maximoScroll.
-            int max2 = scrollOffset;
-            if (max2 > barraVertical.Maximum - barraVertical.LargeChange + 1)
-                max2 = Math.Max(0, barraVertical.Maximum - barraVertical.LargeChange + 1);
+            int valorBarra = scrollOffset;
+            if (valorBarra > barraVertical.Maximum - barraVertical.LargeChange + 1)
+                valorBarra = Math.Max(0, barraVertical.Maximum - barraVertical.LargeChange + 1);
 
-            barraVertical.Value = Math.Max(barraVertical.Minimum, Math.Min(max2, Math.Max(barraVertical.Minimum, barraVertical.Maximum)));
+            barraVertical.Value = Math.Max(barraVertical.Minimum, Math.Min(valorBarra, Math.Max(barraVertical.Minimum, barraVertical.Maximum)));
         }
 
         private void aseguraElementoVisible(int index)
