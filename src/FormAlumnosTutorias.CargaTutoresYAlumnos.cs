@@ -190,7 +190,7 @@ namespace Alumnos_Tutorias
                 " FROM      dbo.Alumnos INNER JOIN " +
                 " dbo.AlumnosCarreras ON dbo.Alumnos.clave_unica = dbo.AlumnosCarreras.clave_unica " +
                 " WHERE    (tutor_academico IN(" + rpes + ")) AND (dbo.AlumnosCarreras.activo = 1) " +
-                " AND (dbo.AlumnosCarreras.clave_estatus IN ('1', '7', '11', '12', '13', '14', '16', '17', '18')) " + condicion_generacion +
+                " AND (dbo.AlumnosCarreras.clave_estatus IN (" + ESTATUS_DE_ALUMNOS_INSCRITOS + ")) " + condicion_generacion +
                 " ORDER BY  apellido_paterno, apellido_materno, nombre, clave_unica ";
 
             consultaDatos(ref alumnos_activos, selectProfesor);
@@ -205,7 +205,7 @@ namespace Alumnos_Tutorias
                 " WHERE (clave_ciclo_escolar = '" + escapaTextoSql(CLAVE_CICLO_ESCOLAR) + "') " +
                 " AND(periodo = '" + escapaTextoSql(PERIODO) + "') " +
                 " AND (dbo.AlumnosCarreras.activo = 1) " +
-                " AND (dbo.AlumnosCarreras.clave_estatus IN ('1', '7', '11', '12', '13', '14', '16', '17', '18')) " + condicion_generacion;
+                " AND (dbo.AlumnosCarreras.clave_estatus IN (" + ESTATUS_DE_ALUMNOS_INSCRITOS + ")) " + condicion_generacion;
 
             consultaDatos(ref registros_tutoria, selectCursoTutoria);
             //FIN obten registros de curso tutoria

@@ -304,7 +304,7 @@ namespace Alumnos_Tutorias
                                       "         dbo.Alumnos.Supervisor_Tutoria = dbo.ProfesoresTutoresxSupervisor.rpe_profesor_supervisor " +
                                " WHERE (dbo.AlumnosCarreras.activo = 1) AND(dbo.AlumnosCarreras.clave_carrera LIKE '" + carrera + "') AND(CONVERT(VARCHAR, dbo.Alumnos.tutor_academico) LIKE '" + rpe_tutor + "') AND" +
                                       "        (ISNULL(CONVERT(VARCHAR, dbo.Alumnos.Supervisor_Tutoria), '') LIKE '" + rpe_supervisor + "') AND(dbo.Alumnos.sexo LIKE '" + sexo + "') AND" +
-                                      "        (dbo.AlumnosCarreras.clave_estatus IN('1', '7', '11', '12', '13', '14', '16', '17', '18')) " + generacion_where +
+                                      "        (dbo.AlumnosCarreras.clave_estatus IN(" + ESTATUS_DE_ALUMNOS_INSCRITOS + ")) " + generacion_where +
                                " UNION " +
                              //clave única de alumnos en la tabla AlumnosTutoria. Los alumnos estan repetidos, por eso no se hace Inner join con el subquery de arriba
                                " SELECT DISTINCT clave_unica " +
@@ -341,7 +341,7 @@ namespace Alumnos_Tutorias
                              " WHERE   (CONVERT(VARCHAR, dbo.Alumnos.tutor_academico) LIKE '" + rpe_tutor + "') AND(ISNULL(CONVERT(VARCHAR, dbo.Alumnos.Supervisor_Tutoria), '') LIKE '" + rpe_supervisor + "') AND" +
                                        "          (dbo.AlumnosTutoriaEstatus.clave_carrera LIKE '" + carrera + "') AND(dbo.AlumnosTutoriaEstatus.clave_ciclo_escolar = '" + CLAVE_CICLO_ESCOLAR + "') AND" +
                                        "          (dbo.AlumnosTutoriaEstatus.periodo = '" + PERIODO + "') AND(dbo.Alumnos.sexo LIKE '" + sexo + "') AND" +
-                                       "          (dbo.AlumnosCarreras.clave_estatus IN ('1', '7', '11', '12', '13', '14', '16', '17', '18')) " + generacion_where2 +
+                                       "          (dbo.AlumnosCarreras.clave_estatus IN (" + ESTATUS_DE_ALUMNOS_INSCRITOS + ")) " + generacion_where2 +
                              " GROUP BY dbo.Alumnos.clave_unica, dbo.Alumnos.apellido_paterno, dbo.Alumnos.apellido_materno, dbo.Alumnos.nombre " +
                              " ORDER BY dbo.Alumnos.apellido_paterno, dbo.Alumnos.apellido_materno, dbo.Alumnos.nombre ";
 
@@ -431,7 +431,7 @@ namespace Alumnos_Tutorias
                          " WHERE (CONVERT(VARCHAR, dbo.Alumnos.tutor_academico) LIKE '" + rpe_tutor + "') AND(ISNULL(CONVERT(VARCHAR, dbo.Alumnos.Supervisor_Tutoria), '') LIKE '" + rpe_supervisor + "') AND(dbo.AlumnosTutoriaEstatus.clave_ciclo_escolar = '" + CLAVE_CICLO_ESCOLAR + "') AND" +
                                 "        (dbo.AlumnosTutoriaEstatus.periodo = '" + PERIODO + "') AND(dbo.AlumnosTutoriaEstatus.clave_estatus_tutoria = 1) AND(dbo.AlumnosTutoriaEstatus.clave_carrera LIKE '" + carrera + "') AND" +
                                 " (dbo.Alumnos.sexo LIKE '" + sexo + "') AND" +
-                                "        (dbo.AlumnosCarreras.clave_estatus IN('1', '7', '11', '12', '13', '14', '16', '17', '18')) " + generacion_where;
+                                "        (dbo.AlumnosCarreras.clave_estatus IN(" + ESTATUS_DE_ALUMNOS_INSCRITOS + ")) " + generacion_where;
             
             DataTable dt = new DataTable();
             consultaDatos(ref dt, query);
@@ -457,7 +457,7 @@ namespace Alumnos_Tutorias
                          " WHERE   (dbo.AlumnosCarreras.activo = 1) AND(dbo.AlumnosCarreras.clave_carrera LIKE '" + carrera + "') AND" +
                                    "          (CONVERT(VARCHAR, dbo.Alumnos.tutor_academico) LIKE '" + rpe_tutor + "') AND (ISNULL(CONVERT(VARCHAR, dbo.Alumnos.Supervisor_Tutoria), '') LIKE '" + rpe_supervisor + "') AND" +
                                     "(Alumnos.sexo LIKE '" + sexo + "') AND" +
-                                   "          (dbo.AlumnosCarreras.clave_estatus IN('1', '7', '11', '12', '13', '14', '16', '17', '18')) " + generacion_where;
+                                   "          (dbo.AlumnosCarreras.clave_estatus IN(" + ESTATUS_DE_ALUMNOS_INSCRITOS + ")) " + generacion_where;
              
             DataTable dt = new DataTable();
             consultaDatos(ref dt, query);
@@ -478,7 +478,7 @@ namespace Alumnos_Tutorias
                                "         dbo.Alumnos ON dbo.AlumnosCarreras.clave_unica = dbo.Alumnos.clave_unica " +
                          " WHERE (CONVERT(VARCHAR, dbo.Alumnos.tutor_academico) LIKE '" + rpe_tutor + "') AND(ISNULL(CONVERT(VARCHAR, dbo.Alumnos.Supervisor_Tutoria), '') LIKE '" + rpe_supervisor + "') AND(dbo.Alumnos.sexo LIKE '" + sexo + "') AND" +
                                "        (dbo.AlumnosTutoriaEstatus.clave_ciclo_escolar = '" + CLAVE_CICLO_ESCOLAR + "') AND(dbo.AlumnosTutoriaEstatus.periodo = '" + PERIODO + "') AND(dbo.AlumnosTutoriaEstatus.clave_carrera LIKE '" + carrera + "') AND" +
-                               "        (dbo.AlumnosCarreras.clave_estatus IN('1', '7', '11', '12', '13', '14', '16', '17', '18')) " + generacion_where2;
+                               "        (dbo.AlumnosCarreras.clave_estatus IN(" + ESTATUS_DE_ALUMNOS_INSCRITOS + ")) " + generacion_where2;
                
             DataTable dt2 = new DataTable();
             consultaDatos(ref dt2, query2);
@@ -514,7 +514,7 @@ namespace Alumnos_Tutorias
                          " WHERE    (CONVERT(VARCHAR, dbo.Alumnos.tutor_academico) LIKE '" + rpe_tutor + "') AND(ISNULL(CONVERT(VARCHAR, dbo.Alumnos.Supervisor_Tutoria), '') LIKE '" + rpe_supervisor + "') AND" +
                                     "           (dbo.AlumnosCarreras.clave_carrera LIKE '" + carrera + "') AND" +
                                     "           (dbo.AlumnosTutoria_Canalizacion.clave_ciclo_escolar = '" + CLAVE_CICLO_ESCOLAR + "') AND (dbo.AlumnosTutoria_Canalizacion.periodo = '" + PERIODO + "') AND(Alumnos.sexo LIKE '" + sexo + "') AND" +
-                                    "           (dbo.AlumnosCarreras.clave_estatus IN('1', '7', '11', '12', '13', '14', '16', '17', '18')) " + generacion_where +
+                                    "           (dbo.AlumnosCarreras.clave_estatus IN(" + ESTATUS_DE_ALUMNOS_INSCRITOS + ")) " + generacion_where +
                          " ORDER BY  dbo.Alumnos.apellido_paterno, dbo.Alumnos.apellido_materno, dbo.Alumnos.nombre ";
             
             DataTable dt = new DataTable();
@@ -538,7 +538,7 @@ namespace Alumnos_Tutorias
                           " WHERE    (CONVERT(VARCHAR, dbo.Alumnos.tutor_academico) LIKE '" + rpe_tutor + "') AND(ISNULL(CONVERT(VARCHAR, dbo.Alumnos.Supervisor_Tutoria), '') LIKE '" + rpe_supervisor + "') AND" +
                                      "           (dbo.AlumnosCarreras.clave_carrera LIKE '" + carrera + "') AND(dbo.AlumnosTutoria_Canalizacion.clave_ciclo_escolar = '" + CLAVE_CICLO_ESCOLAR + "') AND" +
                                      "           (dbo.AlumnosTutoria_Canalizacion.periodo = '" + PERIODO + "') AND(dbo.Alumnos.sexo LIKE '" + sexo + "') AND" +
-                                     "           (dbo.AlumnosCarreras.clave_estatus IN('1', '7', '11', '12', '13', '14', '16', '17', '18')) " + generacion_where +
+                                     "           (dbo.AlumnosCarreras.clave_estatus IN(" + ESTATUS_DE_ALUMNOS_INSCRITOS + ")) " + generacion_where +
                           " ORDER BY  dbo.Alumnos.apellido_paterno, dbo.Alumnos.apellido_materno, dbo.Alumnos.nombre ";
             
              
