@@ -244,11 +244,9 @@ namespace Alumnos_Tutorias
             {
                 // Obtenemos sólo las claves de los alumnos inscritos y activos/reinscritos
 
-                string sql = "";
-
-                sql = " SELECT DISTINCT clave_unica " +
-                      " FROM   dbo.AlumnosInscripciones " +
-                      " WHERE (clave_unica IN(" + claves.Trim(',') + ")) AND(clave_ciclo_escolar = '" + CLAVE_CICLO_ESCOLAR + "') AND(periodo = '" + PERIODO + "') AND(id_edo_inscripcion = 1) ";
+                string sql = " SELECT DISTINCT clave_unica " +
+                             " FROM   dbo.AlumnosInscripciones " +
+                             " WHERE (clave_unica IN(" + claves.Trim(',') + ")) AND(clave_ciclo_escolar = '" + CLAVE_CICLO_ESCOLAR + "') AND(periodo = '" + PERIODO + "') AND(id_edo_inscripcion = 1) ";
 
                 DataTable tableAlumnosConEnt = new DataTable();
                 consultaDatos(ref tableAlumnosConEnt, sql);

@@ -444,12 +444,11 @@ namespace Alumnos_Tutorias
             // A cycle key has the form "YYYY-YYYY". S1 is labelled with the first year and S2 with
             // the second, so "2023-2024" becomes "AGO-DIC 2023" for S1 and "ENE-JUN 2024" for S2.
             // A key with no '-' makes Split(...)[1] throw for S2.
-            string desc =
+            return
             (periodo == "S1" ?
             "AGO-DIC " + clave_ciclo_escolar.Split('-')[0]
             :
             "ENE-JUN " + clave_ciclo_escolar.Split('-')[1]);
-            return desc;
         }
         void obtenCicloActual(ref string clave_ciclo_escolar, ref string periodo)
         {
