@@ -134,33 +134,33 @@ namespace Alumnos_Tutorias
             // separated by '░'. Fewer fields, or a field without '░', throws
             // IndexOutOfRangeException while painting, and a null Detalles throws
             // NullReferenceException.
-            string[] datos = detalles.Split(separator: '▓');
+            string[] datos = detalles.Split('▓');
 
             // The row number is drawn 70 pixels left of the text start, in the picture and margin
             // area. With x at 74 it lands at 4.
             RectangleF rectDraw2 = new Rectangle(x - 70, y + 2, 27, 17);
             g.DrawString(numero.ToString(), detailsFont, Brushes.Black, rectDraw2, aligmentDetails);
 
-            string[] datos1 = datos[0].Split(separator: '░');
+            string[] datos1 = datos[0].Split('░');
             RectangleF rectDraw = new Rectangle(x, y, 87, 18);
             g.DrawString(datos1[0], titleFont, Brushes.RoyalBlue, rectDraw, aligmentTitle);
             RectangleF rectTextDraw = new Rectangle(x + 87, y+2, 50, 18);
             g.DrawString(datos1[1], detailsFont, Brushes.Black, rectTextDraw, aligmentDetails);
 
-            string[] datos2 = datos[1].Split(separator: '░');
+            string[] datos2 = datos[1].Split('░');
             RectangleF rectDraw2a = new Rectangle(x + 137, y, 60, 18);
             g.DrawString(datos2[0], titleFont, Brushes.RoyalBlue, rectDraw2a, aligmentTitle);
             RectangleF rectTextDraw2 = new Rectangle(x + 195, y+2, (width * 3), 18);
             g.DrawString(datos2[1], detailsFont, Brushes.Black, rectTextDraw2, aligmentDetails);
             g.DrawLine(Pens.LightGray, x, y + 16, x + width, y + 16);
 
-            string[] datos3 = datos[2].Split(separator: '░');
+            string[] datos3 = datos[2].Split('░');
             RectangleF rectDraw3a = new Rectangle(x, y + 15, 87, 18);
             g.DrawString(datos3[0], titleFont, Brushes.RoyalBlue, rectDraw3a, aligmentTitle);
             RectangleF rectTextDraw3 = new Rectangle(x + 87, y+16, 50, 18);
             g.DrawString(datos3[1], detailsFont, Brushes.Black, rectTextDraw3, aligmentDetails);
 
-            string[] datos4 = datos[3].Split(separator: '░');
+            string[] datos4 = datos[3].Split('░');
             RectangleF rectDraw4a = new Rectangle(x + 144, y + 15, 50, 18);
             g.DrawString(datos4[0], titleFont, Brushes.RoyalBlue, rectDraw4a, aligmentTitle);
             // The status is upper-cased and trimmed before lookup, so "  inscrito " still counts
@@ -171,7 +171,7 @@ namespace Alumnos_Tutorias
 
             g.DrawLine(Pens.LightGray, x, y + 30, x + width, y + 30);
 
-            string[] datos5 = datos[4].Split(separator: '░');
+            string[] datos5 = datos[4].Split('░');
             RectangleF rectDraw5a = new Rectangle(x, y + 30, 87, 18);
             g.DrawString(datos5[0], titleFont, Brushes.RoyalBlue, rectDraw5a, aligmentTitle);
             RectangleF rectTextDraw5 = new Rectangle(x + 87, y + 31, 50, 18);
@@ -179,7 +179,7 @@ namespace Alumnos_Tutorias
 
             g.DrawLine(Pens.LightGray, x, y + 45, x + width, y + 45);
 
-            string[] datos6 = datos[5].Split(separator: '░');
+            string[] datos6 = datos[5].Split('░');
             RectangleF rectDraw6a = new Rectangle(x + 125, y + 30, 120, 18);
             g.DrawString(datos6[0], titleFont, Brushes.RoyalBlue, rectDraw6a, aligmentTitle);
             RectangleF rectTextDraw6 = new Rectangle(x + 245, y + 31, 50, 18);
@@ -187,32 +187,32 @@ namespace Alumnos_Tutorias
 
             g.DrawLine(Pens.LightGray, x, y + 60, x + width, y + 60);
 
-            string[] datos7 = datos[6].Split(separator: '░');
+            string[] datos7 = datos[6].Split('░');
             RectangleF rectDraw7a = new Rectangle(x-4, y+45, 212, 18);
             g.DrawString(datos7[0], titleFont, Brushes.RoyalBlue, rectDraw7a, aligmentDetails);
             RectangleF rectTextDraw7 = new Rectangle(x + 87, y+46, width, 18);
             g.DrawString(datos7[1], detailsFont, Brushes.Black, rectTextDraw7, aligmentDetails);
 
-            string[] datos8 = datos[7].Split(separator: '░');
+            string[] datos8 = datos[7].Split('░');
             RectangleF rectDraw8a = new Rectangle(x+148, y + 45, 212, 18);
             g.DrawString(datos8[0], titleFont, Brushes.RoyalBlue, rectDraw8a, aligmentDetails);
             RectangleF rectTextDraw8 = new Rectangle(x + 250, y+46, width, 18);
             g.DrawString(datos8[1], detailsFont, Brushes.Black, rectTextDraw8, aligmentDetails);
 
-            string[] datos9 = datos[8].Split(separator: '░');
+            string[] datos9 = datos[8].Split('░');
             RectangleF rectDraw9a = new Rectangle(x, y + 60, 87, 18);
             g.DrawString(datos9[0], titleFont, Brushes.RoyalBlue, rectDraw9a, aligmentTitle);
             RectangleF rectTextDraw9 = new Rectangle(x + 87, y+61, 300, 18);
             g.DrawString(datos9[1], detailsFont, Brushes.Black, rectTextDraw9, aligmentDetails);
 
-            string[] datos10 = datos[9].Split(separator: '░');
+            string[] datos10 = datos[9].Split('░');
             RectangleF rectDraw10a = new Rectangle(x-20, y + 75, 109, 18);
             g.DrawString(datos10[0], titleFont, Brushes.RoyalBlue, rectDraw10a, aligmentTitle);
             RectangleF rectTextDraw10 = new Rectangle(x + 87, y+77, 200, 18);
             g.DrawString(datos10[1], detailsFont, Brushes.Black, rectTextDraw10, aligmentDetails);
             g.DrawLine(Pens.LightGray, x, y + 76, x + width, y + 76);
 
-            string[] datos11 = datos[10].Split(separator: '░');
+            string[] datos11 = datos[10].Split('░');
             RectangleF rectDraw11a = new Rectangle(x + 169, y + 75, 87, 18);
             g.DrawString(datos11[0], titleFont, Brushes.RoyalBlue, rectDraw11a, aligmentTitle);
             // Unlike the enrolment status, this is an exact, case-sensitive match with no
@@ -249,41 +249,41 @@ namespace Alumnos_Tutorias
 
             // The teacher layout reads the first six '▓' fields, each as label '░' value, and
             // throws IndexOutOfRangeException if any is missing.
-            string[] datos = detalles.Split(separator: '▓');
-            string[] datos1 = datos[0].Split(separator: '░');
+            string[] datos = detalles.Split('▓');
+            string[] datos1 = datos[0].Split('░');
             RectangleF rectDraw = new Rectangle(x, y+3, 70, 18);
             g.DrawString(datos1[0], titleFont, Brushes.RoyalBlue, rectDraw, aligmentTitle);
             RectangleF rectTextDraw = new Rectangle(x + 70, y+4, 70, 18);
             g.DrawString(datos1[1], detailsFont, Brushes.Black, rectTextDraw, aligmentDetails);
             g.DrawLine(Pens.LightGray, x, y + 18, x + width, y + 18);
 
-            string[] datos2 = datos[1].Split(separator: '░');
+            string[] datos2 = datos[1].Split('░');
             RectangleF rectDraw2a = new Rectangle(x, y + 23, 70, 18);
             g.DrawString(datos2[0], titleFont, Brushes.RoyalBlue, rectDraw2a, aligmentTitle);
             RectangleF rectTextDraw2 = new Rectangle(x + 70, y+24, (width * 3), 18);
             g.DrawString(datos2[1], detailsFont, Brushes.Black, rectTextDraw2, aligmentDetails);
             g.DrawLine(Pens.LightGray, x, y + 42, x + width, y + 42);
 
-            string[] datos3 = datos[2].Split(separator: '░');
+            string[] datos3 = datos[2].Split('░');
             RectangleF rectDraw3a = new Rectangle(x, y + 43, 70, 18);
             g.DrawString(datos3[0], titleFont, Brushes.RoyalBlue, rectDraw3a, aligmentTitle);
             RectangleF rectTextDraw3 = new Rectangle(x + 75, y+44, 70, 18);
             g.DrawString(datos3[1], detailsFont, Brushes.Black, rectTextDraw3, aligmentDetails);
 
-            string[] datos4 = datos[3].Split(separator: '░');
+            string[] datos4 = datos[3].Split('░');
             RectangleF rectDraw4a = new Rectangle(x + 110, y + 43, 75, 18);
             g.DrawString(datos4[0], titleFont, Brushes.RoyalBlue, rectDraw4a, aligmentTitle);
             RectangleF rectTextDraw4 = new Rectangle(x + 190, y+44, 70, 18);
             g.DrawString(datos4[1], detailsFont, Brushes.Black, rectTextDraw4, aligmentDetails);
 
-            string[] datos5 = datos[4].Split(separator: '░');
+            string[] datos5 = datos[4].Split('░');
             RectangleF rectDraw5a = new Rectangle(x + 225, y + 43, 75, 18);
             g.DrawString(datos5[0], titleFont, Brushes.RoyalBlue, rectDraw5a, aligmentTitle);
             RectangleF rectTextDraw5 = new Rectangle(x + 305, y+44, 75, 18);
             g.DrawString(datos5[1], detailsFont, Brushes.Black, rectTextDraw5, aligmentDetails);
 
             g.DrawLine(Pens.LightGray, x, y + 61, x + width, y + 61);
-            string[] datos6 = datos[5].Split(separator: '░');
+            string[] datos6 = datos[5].Split('░');
             RectangleF rectDraw6a = new Rectangle(x, y + 63, 85, 18);
             g.DrawString(datos6[0], titleFont, Brushes.RoyalBlue, rectDraw6a, aligmentTitle);
             RectangleF rectTextDraw6 = new Rectangle(x + 86, y+64, width - 85, 30);
